@@ -45,7 +45,7 @@ public class LobbySystem : MonoBehaviour {
 	//Level List
 	public level_list[] user_level_list;
 	
-	public ShopSystemNew main_shop_code;
+	public ShopSystem main_shop_code;
 
 	private IEnumerator WaitAndShowUnlockInterstitial(float dTime, string sNameOfLevels)
 	{

@@ -308,7 +308,7 @@ public class SlotMachine : MonoBehaviour
 	public GameObject window_exit_confirmation;
 
 	//main object for shop in level
-	public ShopSystemNew main_shop_script;
+	public ShopSystem main_shop_script;
 	public GameObject obj_main_ngui_hud;
 	public GameObject obj_shop_hud;
 	public GameObject upgrade_fx;

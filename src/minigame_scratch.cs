@@ -4,7 +4,7 @@ public class minigame_scratch : MonoBehaviour {
 
 	public AudioSource obj_sfx3;
 	public AudioSource obj_sfx4;
-	public ShopSystemNew main_shop_code;
+	public ShopSystem main_shop_code;
 	public UILabel lbl_chest1;
 	public UILabel lbl_chest2;
 	public UILabel lbl_chest3;

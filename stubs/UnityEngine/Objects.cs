@@ -344,6 +344,12 @@ namespace UnityEngine
 			set { localPosition = parentTransform == null ? value : value - parentTransform.position; }
 		}
 
+		public void SetAsLastSibling()
+		{
+			parentTransform.children.Remove(this);
+			parentTransform.children.Add(this);
+		}
+
 		public void Rotate(Vector3 angles)
 		{
 			eulerAngles = eulerAngles + angles;

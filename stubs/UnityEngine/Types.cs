@@ -21,6 +21,13 @@ namespace UnityEngine
 			this.z = z;
 		}
 
+		public void Set(float newX, float newY, float newZ)
+		{
+			x = newX;
+			y = newY;
+			z = newZ;
+		}
+
 		public static Vector3 zero { get { return new Vector3(0, 0, 0); } }
 		public static Vector3 one { get { return new Vector3(1, 1, 1); } }
 		public static Vector3 right { get { return new Vector3(1, 0, 0); } }

@@ -18,6 +18,8 @@ static class Game
 			DataPath = Path.Combine(Path.GetTempPath(), "slots-test-" + Guid.NewGuid().ToString("N"));
 		}
 		Environment.SetEnvironmentVariable(Application.DataPathSetting, DataPath);
+		// No server listens on port 1: every request takes the scripts' error path at once.
+		Environment.SetEnvironmentVariable("HTTP_PROXY", "http://127.0.0.1:1");
 		Player.Boot();
 	}
 

@@ -1,0 +1,35 @@
+using UnityEngine;
+
+/// <summary>
+/// The bonus that three or more bonus symbols on a payline start. It draws a prize and hands it to
+/// the BigWinCounterBonus window, whose continue button pays it and ends the bonus.
+/// </summary>
+public class Bonus1 : MonoBehaviour {
+
+	public SlotMachine main_game_code;
+
+	public void StartBonus(int nBet)
+	{
+		GameObject obj_window = main_game_code.obj_bigwincounterbonus;
+		BigWinCounterBonus window_code = main_game_code.bigwincounterbonus_code;
+
+		// FindMatch starts the bonus once for every bonus line, so a second line of the same spin
+		// finds this bonus already on the window and adds nothing.
+		if (obj_window.activeSelf && window_code.bAwardGoldShown) {
+			main_game_code.obj_bonus1.SetActive (false);
+			return;
+		}
+
+		// The prize is the bet handed in (the line bet) times a whole multiplier from 25 to 100,
+		// that is 1 to 4 times the total bet.
+		int nPrize = nBet * Random.Range (25, 101);
+
+		// Reopen the window, so that a count still running there (the free spins total) stops.
+		obj_window.SetActive (false);
+		obj_window.SetActive (true);
+		window_code.ShowCountup (nPrize);
+		window_code.bAwardGoldShown = true;
+
+		main_game_code.obj_bonus1.SetActive (false);
+	}
+}
