@@ -10,17 +10,38 @@ using Xunit;
 static class Game
 {
 	public static string DataPath;
+	static GameServer.Server server;
 
-	public static void Start(bool freshSave = true)
+	/// <summary>The game server stand-in, started once on a free loopback port.</summary>
+	public static GameServer.Server Server
+	{
+		get { return server ?? (server = GameServer.Server.Start(0)); }
+	}
+
+	/// <summary>Boots the game. With withServer, every host the scripts name reaches the server
+	/// stand-in; without it, no server listens and the scripts' error paths run.</summary>
+	public static void Start(bool freshSave = true, bool withServer = false)
 	{
 		if (freshSave || DataPath == null)
 		{
 			DataPath = Path.Combine(Path.GetTempPath(), "slots-test-" + Guid.NewGuid().ToString("N"));
 		}
 		Environment.SetEnvironmentVariable(Application.DataPathSetting, DataPath);
-		// No server listens on port 1: every request takes the scripts' error path at once.
-		Environment.SetEnvironmentVariable("HTTP_PROXY", "http://127.0.0.1:1");
+		// No server listens on port 1: there every request fails at once.
+		Environment.SetEnvironmentVariable("HTTP_PROXY", "http://127.0.0.1:" + (withServer ? Server.Port : 1));
 		Player.Boot();
+	}
+
+	/// <summary>A new player with gold, who has taken the welcome bonus, in levelN.</summary>
+	public static SlotMachine StartLevel(int nLevel, double dGold = 100000, bool withServer = false)
+	{
+		Start(withServer: withServer);
+		Do("wait 4", "click ContinueMode btn_continue_click", "wait 1");
+		FileIO file = Script<FileIO>();
+		file.TotalGold = dGold;
+		file.SaveGameData();
+		Do("click LobbySystem btn_level_click " + nLevel, "wait 1");
+		return Script<SlotMachine>();
 	}
 
 	/// <summary>Runs the player's commands and returns what they print.</summary>
@@ -29,9 +50,10 @@ static class Game
 		return string.Concat(commands.Select(Player.Command));
 	}
 
-	public static T Script<T>() where T : UnityEngine.Object
+	/// <summary>The scene's script of type T, active or not.</summary>
+	public static T Script<T>() where T : Component
 	{
-		return UnityEngine.Object.FindObjectOfType<T>();
+		return Engine.Objects.Select(o => o.GetComponent<T>()).FirstOrDefault(c => c != null && c.GetType() == typeof(T));
 	}
 
 	/// <summary>The text `show` prints for one object path.</summary>
