@@ -90,10 +90,8 @@ namespace GameServer
 			int port = args.Length > 0 ? int.Parse(args[0]) : 8080;
 			Server server = Start(port);
 			Console.WriteLine("game server on 127.0.0.1:" + server.Port);
-			while (Console.In.ReadLine() != null)
-			{
-			}
-			server.Stop();
+			// Serves until the process is killed.
+			Thread.Sleep(Timeout.Infinite);
 		}
 
 		// Port 0 picks a free loopback port; Port tells which.
