@@ -326,7 +326,7 @@ public class CouponSystem : MonoBehaviour
 					main_game_code.file.SaveGameData();
 				
 					//then do what we would normall do
-					main_game_code.PlusMoney(double.Parse(string.Empty+couponamount));
+					main_game_code.SetMoney(double.Parse(string.Empty+couponamount));
 					main_game_code.file.SaveGameData();
 					main_game_code.file.LoadGameData();
 					
@@ -446,14 +446,13 @@ public class CouponSystem : MonoBehaviour
 						string[] InMessage2 = null;
 						System.Char[] CharArray2={'~'};
 						InMessage2 = sLobbyData.Split(CharArray2);
-						for(int i = 0; i < InMessage2.Length/5; i++)
+						for(int i = 0; i < InMessage2.Length/4; i++)
 						{
-							int nTotalElementsToParse = 5;
+							int nTotalElementsToParse = 4;
 							string sID = InMessage2[(i*nTotalElementsToParse)+0];
 							string sLockedStatus = InMessage2[(i*nTotalElementsToParse)+1];
-							string sIN_LevelImage = InMessage2[(i*nTotalElementsToParse)+2];
-							string sIN_LevelNameToLoad = InMessage2[(i*nTotalElementsToParse)+3];
-							int nIN_RankToUnlock = int.Parse(InMessage2[(i*nTotalElementsToParse)+4]);
+							string sIN_LevelNameToLoad = InMessage2[(i*nTotalElementsToParse)+2];
+							int nIN_RankToUnlock = int.Parse(InMessage2[(i*nTotalElementsToParse)+3]);
 							if((nLevelNumberToUnlock-1) == i)
 							{
 								sLockedStatus = "UNLOCKED";
@@ -461,11 +460,11 @@ public class CouponSystem : MonoBehaviour
 							
 							if(i == 0)
 							{
-								sNewLobbyData = "0~"+sLockedStatus+"~"+sIN_LevelImage+"~"+sIN_LevelNameToLoad+"~"+nIN_RankToUnlock;
+								sNewLobbyData = "0~"+sLockedStatus+"~"+sIN_LevelNameToLoad+"~"+nIN_RankToUnlock;
 							}
 							else
 							{
-								sNewLobbyData = sNewLobbyData+"~"+i+"~"+sLockedStatus+"~"+sIN_LevelImage+"~"+sIN_LevelNameToLoad+"~"+nIN_RankToUnlock;
+								sNewLobbyData = sNewLobbyData+"~"+i+"~"+sLockedStatus+"~"+sIN_LevelNameToLoad+"~"+nIN_RankToUnlock;
 							}
 						}
 			

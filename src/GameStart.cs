@@ -121,13 +121,25 @@ public static class GameStart
 		Add<SaveTotalOpens>();
 		ShopSystem shop = AddShop(slot);
 		lobby.GiftSystem = Find<GiftsSystem>().gameObject;
+		Find<GiftsSystem>().main_lobby_object = lobby.gameObject;
 		coupons.obj_lobby_system = lobby.gameObject;
 		coupons.obj_settings_and_credits = settings.gameObject;
 		coupons.store_object = shop.gameObject;
 		coupons.obj_scratch_item = shop.obj_scratch_item;
+		coupons.coupon_message_window = coupons.gameObject;
 		interstitial.obj_lobby_system = lobby.gameObject;
 		interstitial.SettingsAndCreditsObject = settings.gameObject;
 		interstitial.obj_coupon_system = coupons.gameObject;
+		// Each part of the window that the code shows and hides is the object of its label or texture.
+		foreach (string sPart in new[] { "img_main", "lbl_message_mini", "lbl_countdown_title", "img_full", "lbl_message_full", "lbl_title", "window_background" })
+		{
+			FieldInfo widget = typeof(InterstitialSystem).GetField(sPart) ?? typeof(InterstitialSystem).GetField(sPart + "_texture");
+			var part = (Component)Placeholder(widget.FieldType, widget.Name, interstitial.gameObject);
+			widget.SetValue(interstitial, part);
+			typeof(InterstitialSystem).GetField(sPart + "_object").SetValue(interstitial, part.gameObject);
+		}
+		interstitial.btn_continue_object = Child(interstitial.gameObject, "btn_continue_object");
+		interstitial.lbl_button_continue = Child(interstitial.btn_continue_object, "lbl_button_continue").AddComponent<UILabel>();
 	}
 
 	/// <summary>A slot machine level: its reels, the bonus and win windows, the shop and the

@@ -226,6 +226,9 @@ public class GiftsSystem : MonoBehaviour
 				                int nTotalSavedSeconds = (nSavedHour*60*60) + (nSavedMinute*60) + nSavedSecond;
 				                
 				                int nSecondDifference = nTotalServerSeconds - nTotalSavedSeconds;
+				                System.DateTime dtServerDate = new System.DateTime(int.Parse(In_sServerTime[0]), int.Parse(In_sServerTime[1]), int.Parse(In_sServerTime[2]));
+				                System.DateTime dtSavedDate = new System.DateTime(int.Parse(In_sSavedTime[0]), int.Parse(In_sSavedTime[1]), int.Parse(In_sSavedTime[2]));
+				                nSecondDifference += (dtServerDate - dtSavedDate).Days * 24*60*60;
 				                
 				                if (nSecondDifference < 0)
 				                {

@@ -1028,7 +1028,7 @@ public class ShopSystem : MonoBehaviour {
 
 							main_game_code.file.SaveGameData();
 							
-							main_game_code.PlusMoney(double.Parse("" + couponamount));
+							main_game_code.SetMoney(double.Parse("" + couponamount));
 							main_game_code.file.SaveGameData();
 							main_game_code.file.LoadGameData();
 							
@@ -1121,15 +1121,14 @@ public class ShopSystem : MonoBehaviour {
 								InMessage2 = sLobbyData.Split(splitter2);
 
 								// Get Lobby/Levels List Data
-								for (int z = 0; z < ((InMessage2.Length) / 5); z++)
+								for (int z = 0; z < ((InMessage2.Length) / 4); z++)
 								{
-									int nTotalElementsToParse = 5;
+									int nTotalElementsToParse = 4;
 
 									string sID = InMessage2[z * nTotalElementsToParse];
 									string sLockedStatus = InMessage2[(z * nTotalElementsToParse) + 1];
-									string sIN_LevelImage = InMessage2[(z * nTotalElementsToParse) + 2];
-									string sIN_LevelNameToLoad = InMessage2[(z * nTotalElementsToParse) + 3];
-									int nIN_RankToUnlock = int.Parse(InMessage2[(z * nTotalElementsToParse) + 4]);
+									string sIN_LevelNameToLoad = InMessage2[(z * nTotalElementsToParse) + 2];
+									int nIN_RankToUnlock = int.Parse(InMessage2[(z * nTotalElementsToParse) + 3]);
 
 									if (nLevelNumberToUnlock == (z+1))
 									{
@@ -1138,11 +1137,11 @@ public class ShopSystem : MonoBehaviour {
 
 									if (z == 0)
 									{
-										sNewLobbyData = 0 + "~" + sLockedStatus + "~" + sIN_LevelImage + "~" + sIN_LevelNameToLoad + "~" + nIN_RankToUnlock;
+										sNewLobbyData = 0 + "~" + sLockedStatus + "~" + sIN_LevelNameToLoad + "~" + nIN_RankToUnlock;
 									}
 									else
 									{
-										sNewLobbyData = sNewLobbyData + "~" + z + "~" + sLockedStatus + "~" + sIN_LevelImage + "~" + sIN_LevelNameToLoad + "~" + nIN_RankToUnlock;
+										sNewLobbyData = sNewLobbyData + "~" + z + "~" + sLockedStatus + "~" + sIN_LevelNameToLoad + "~" + nIN_RankToUnlock;
 									}
 								}
 								
