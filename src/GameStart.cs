@@ -176,6 +176,10 @@ public static class GameStart
 		for (int i = 0; i < sGold.Length; i++)
 		{
 			shop.user_gold_items_data[i] = new gold_items_list { gold_item_basegold = sGold[i], gold_item_multiplier = "1", gold_final_gold = sGold[i], gold_item_price = sPrices[i] };
+			// The scene's multiplier labels hold the pack's multiplier before the gold tab loads.
+			UILabel multiplier = Child(shop.gameObject, "gold_" + (i + 1) + "_multiplier").AddComponent<UILabel>();
+			multiplier.text = "1";
+			typeof(ShopSystem).GetField("gold_" + (i + 1) + "_multiplier").SetValue(shop, multiplier);
 		}
 		shop.user_items_data = new items_list[5];
 		for (int i = 0; i < 5; i++)

@@ -3659,8 +3659,8 @@ public class SlotMachine : MonoBehaviour
 
 	public void BtnOpenShopAndBuyPromoRESTORE()
 	{
-		obj_shop_hud.SetActive (true);
 		bRestorePurchases = true;
+		obj_shop_hud.SetActive (true);
 	}
 
 	IEnumerator update_diag_data(WWW w)
