@@ -1465,7 +1465,7 @@ public class SlotMachine : MonoBehaviour
 				if (file.PlayerRank == 0) {
 					file.nPointsRequiredForNextLevel = (360);
 				} else {
-					file.nPointsRequiredForNextLevel = ((((file.PlayerRank+1) * 360))*((file.PlayerRank+1)/4));
+					file.nPointsRequiredForNextLevel = (int)((((file.PlayerRank + 1) * 360))*(((float)file.PlayerRank + 1f)/((float)4f)));
 				}
 				file.SaveGameData();
 			}
@@ -2012,7 +2012,7 @@ public class SlotMachine : MonoBehaviour
 			if (file.PlayerRank == 0) {
 				file.nPointsRequiredForNextLevel = (360);
 			} else {
-				file.nPointsRequiredForNextLevel = ((((file.PlayerRank+1) * 360))*((file.PlayerRank+1)/4));
+				file.nPointsRequiredForNextLevel = (int)((((file.PlayerRank + 1) * 360))*(((float)file.PlayerRank + 1f)/((float)4f)));
 			}
 			file.SaveGameData();
 		}
@@ -3219,9 +3219,7 @@ public class SlotMachine : MonoBehaviour
 				if (totalScore * bet > totalBet * 10) {
 
 					//monster win
-					string sMonsterWinFileAward = "Audio/" + sBGSFXMonsterWin;
-					AudioClip audioMonsterWinFileAward = (AudioClip)Resources.Load(sMonsterWinFileAward);
-					obj_sfx.clip = audioMonsterWinFileAward;
+					obj_sfx.clip = sBGSFXMonsterWin;
 					obj_sfx.loop = false;
 					obj_sfx.pitch = 1f;
 					obj_sfx.volume = 1f;
@@ -3235,9 +3233,7 @@ public class SlotMachine : MonoBehaviour
 				} else if (totalScore * bet > totalBet * 4) {
 
 					//big win
-					string sBigWinFileAward = "Audio/" + sBGSFXBigWin;
-					AudioClip audioBigWinFileAward = (AudioClip)Resources.Load(sBigWinFileAward);
-					obj_sfx.clip = audioBigWinFileAward;
+					obj_sfx.clip = sBGSFXBigWin;
 					obj_sfx.loop = false;
 					obj_sfx.pitch = 1f;
 					obj_sfx.volume = 1f;

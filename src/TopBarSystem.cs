@@ -60,9 +60,9 @@ public class TopBarSystem : MonoBehaviour
             }
             if (file.PlayerRank != 0)
             {
-                // (PlayerRank + 1) / 4 is integer division, so the multiplier steps every four
-                // ranks: rank 3 gives 4 * 360 * 1 = 1440; rank 7 gives 8 * 360 * 2 = 5760.
-                file.nPointsRequiredForNextLevel = (file.PlayerRank + 1) * (360 * ((file.PlayerRank + 1) / 4));
+                // The float form that SlotMachine.Spin uses: rank 1 gives 2 * 360 * 0.5 = 360; rank 2
+                // gives 3 * 360 * 0.75 = 810; rank 3 gives 4 * 360 * 1 = 1440.
+                file.nPointsRequiredForNextLevel = (int)((file.PlayerRank + 1) * 360 * (((float)file.PlayerRank + 1f) / ((float)4f)));
             }
             // Saved so the derived requirement is reused on the next start.
             file.SaveGameData();

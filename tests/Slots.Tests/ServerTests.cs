@@ -17,14 +17,16 @@ public class ServerTests
 	public void TenSpinsTakeTheServersThresholdAndTheLobbyButtonSendsTheSpins()
 	{
 		SlotMachine slot = Game.StartLevel(1, withServer: true);
+		UnityEngine.Random.InitState(3);
 		for (int i = 0; i < 10; i++)
 		{
 			Game.Do("click SlotMachine DoSpin", "wait 2.5");
-			while (!slot.btn_spin.activeSelf)
+			for (int nWait = 0; nWait < 60 && !slot.btn_spin.activeSelf; nWait++)
 			{
 				Game.Do("wait 0.5");
 			}
 		}
+		Assert.Equal(10, slot.nTotalSpins);
 		Assert.Equal(0.25f, slot.fSlotThreshold);
 		int nTotalSpins = slot.nTotalSpins;
 		Game.Do("click SlotMachine BtnLobby");
