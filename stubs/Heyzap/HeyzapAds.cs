@@ -18,7 +18,8 @@ public static class HeyzapAds
 	}
 }
 
-public static class HZInterstitialAd
+/// <summary>The fetched ads of one kind, by tag.</summary>
+public class HZAds<TKind>
 {
 	static readonly HashSet<string> available = new HashSet<string>();
 
@@ -36,30 +37,15 @@ public static class HZInterstitialAd
 	{
 		if (available.Remove(tag))
 		{
-			Console.Out.WriteLine("[ad] interstitial shown");
+			Console.Out.WriteLine("[ad] " + (typeof(TKind) == typeof(HZVideoAd) ? "video" : "interstitial") + " shown");
 		}
 	}
 }
 
-public static class HZVideoAd
+public class HZInterstitialAd : HZAds<HZInterstitialAd>
 {
-	static readonly HashSet<string> available = new HashSet<string>();
+}
 
-	public static void fetch(string tag)
-	{
-		available.Add(tag);
-	}
-
-	public static bool isAvailable(string tag)
-	{
-		return available.Contains(tag);
-	}
-
-	public static void show(string tag)
-	{
-		if (available.Remove(tag))
-		{
-			Console.Out.WriteLine("[ad] video shown");
-		}
-	}
+public class HZVideoAd : HZAds<HZVideoAd>
+{
 }
