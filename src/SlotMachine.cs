@@ -2430,9 +2430,6 @@ public class SlotMachine : MonoBehaviour
 		if (bTournamentMode == true) {
 			if (bBonusRound == false) {
 				nTournamentTurns--;
-				if (nTournamentTurns < 0) {
-					TournamentCompleted ("TOURNAMENT COMPLETED!\n==============\n\n" + sNameOfTurns + " Depleted\nFINAL SCORE: " + nTotalScoreTournament.ToString ("#,##0"));
-				}
 			}
 		}
 
@@ -2605,6 +2602,9 @@ public class SlotMachine : MonoBehaviour
 		if (bTournamentMode == true) {
 			nTotalScoreTournament = nTotalScoreTournament + (totalScore * bet);
 			lbl_tournament_score.text = string.Empty + nTotalScoreTournament.ToString ("#,##0");
+			if (nTournamentTurns < 0) {
+				TournamentCompleted ("TOURNAMENT COMPLETED!\n==============\n\n" + sNameOfTurns + " Depleted\nFINAL SCORE: " + nTotalScoreTournament.ToString ("#,##0"));
+			}
 		}
 
 		int isRepeatCount = -1;

@@ -61,7 +61,7 @@ namespace GameServer
 	}
 
 	// One player's row in one tournament.
-	class Row
+	public class Row
 	{
 		public string Name;
 		public string Avatar;
@@ -78,7 +78,7 @@ namespace GameServer
 		Data data;
 		TcpListener listener;
 		readonly object gate = new object();
-		readonly Dictionary<string, List<Row>> rows = new Dictionary<string, List<Row>>();
+		public readonly Dictionary<string, List<Row>> rows = new Dictionary<string, List<Row>>();
 		readonly Dictionary<string, int> couponUses = new Dictionary<string, int>();
 		public readonly Dictionary<string, long> spins = new Dictionary<string, long>();
 		readonly HashSet<string> guestNames = new HashSet<string>();
