@@ -78,17 +78,6 @@ namespace UnityEngine
 			}
 		}
 
-		public static void Destroy(Object obj)
-		{
-			GameObject target = obj as GameObject;
-			if (target != null)
-			{
-				target.SetActive(false);
-				target.transform.parent = null;
-				Engine.objects.Remove(target);
-			}
-		}
-
 		public static T FindObjectOfType<T>() where T : Object
 		{
 			return (T)FindObjectOfType(typeof(T));

@@ -28,10 +28,8 @@ namespace UnityEngine
 			z = newZ;
 		}
 
-		public static Vector3 zero { get { return new Vector3(0, 0, 0); } }
 		public static Vector3 one { get { return new Vector3(1, 1, 1); } }
 		public static Vector3 right { get { return new Vector3(1, 0, 0); } }
-		public static Vector3 up { get { return new Vector3(0, 1, 0); } }
 		public static Vector3 forward { get { return new Vector3(0, 0, 1); } }
 
 		public static Vector3 operator +(Vector3 a, Vector3 b) { return new Vector3(a.x + b.x, a.y + b.y, a.z + b.z); }
@@ -42,18 +40,6 @@ namespace UnityEngine
 		public override string ToString()
 		{
 			return "(" + x + ", " + y + ", " + z + ")";
-		}
-	}
-
-	public struct Vector2
-	{
-		public float x;
-		public float y;
-
-		public Vector2(float x, float y)
-		{
-			this.x = x;
-			this.y = y;
 		}
 	}
 
@@ -135,7 +121,8 @@ namespace UnityEngine
 
 	public enum KeyCode
 	{
-		None, Backspace, Tab, Return, Escape, Space, UpArrow, DownArrow, RightArrow, LeftArrow, Menu
+		Escape,
+		Space
 	}
 
 	public static class Input
