@@ -32,6 +32,15 @@ static class Game
 		Player.Boot();
 	}
 
+	/// <summary>Saves the changed save and starts the game again on it, in the lobby.</summary>
+	public static FileIO Restart(FileIO file, bool withServer = false)
+	{
+		file.SaveGameData();
+		Start(freshSave: false, withServer: withServer);
+		Do("wait 4");
+		return Script<FileIO>();
+	}
+
 	/// <summary>A new player with gold, who has taken the welcome bonus, in levelN.</summary>
 	public static SlotMachine StartLevel(int nLevel, double dGold = 100000, bool withServer = false)
 	{

@@ -15,13 +15,9 @@ public class LobbyTests
 		return Game.Script<FileIO>();
 	}
 
-	/// <summary>Saves the changed save and starts the game again on it, in the lobby.</summary>
 	static FileIO Restart(FileIO file)
 	{
-		file.SaveGameData();
-		Game.Start(freshSave: false, withServer: true);
-		Game.Do("wait 4");
-		return Game.Script<FileIO>();
+		return Game.Restart(file, withServer: true);
 	}
 
 	/// <summary>Types a code on the keypad of OWNER (CouponSystem or ShopSystem) and claims it.</summary>

@@ -28,9 +28,7 @@ public class StartTests
 		file.sVar26 = "Ann";
 		file.SaveGameData();
 		Assert.True(File.Exists(Path.Combine(Game.DataPath, "playerInfo.dat")));
-		Game.Start(freshSave: false);
-		Game.Do("wait 4");
-		file = Game.Script<FileIO>();
+		file = Game.Restart(file);
 		Assert.Equal(4321, file.TotalGold);
 		Assert.Equal(3, file.PlayerRank);
 		Assert.Equal("Ann", file.sVar26);
@@ -60,9 +58,7 @@ public class StartTests
 		file.nPointsRequiredForNextLevel = 1800;
 		file.sVar26 = "Ann";
 		file.sVar32 = string.Empty;
-		file.SaveGameData();
-		Game.Start(freshSave: false);
-		Game.Do("wait 4");
+		Game.Restart(file);
 		Assert.Equal("1,234,568", Game.Shown("TopBarSystem/obj_Gold_GUI_Text"));
 		Assert.Equal("4", Game.Shown("TopBarSystem/obj_PlayerRank_Value"));
 		Assert.Equal("[bar 0.25]", Game.Shown("TopBarSystem/obj_PlayerRank_ProgressBar"));
