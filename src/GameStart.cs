@@ -102,7 +102,8 @@ public static class GameStart
 		calendar.nGoldDay5Value = 5000;
 		calendar.nGoldDay6Value = 7500;
 		calendar.nGoldDay7Value = 10000;
-		Add<GiftsSystem>().nBonusGoldAmount1 = 5000;
+		GiftsSystem gifts = Add<GiftsSystem>();
+		gifts.nBonusGoldAmount1 = 5000;
 		Add<FreeGold>();
 		CouponSystem coupons = Add<CouponSystem>();
 		InterstitialSystem interstitial = Add<InterstitialSystem>();
@@ -120,8 +121,8 @@ public static class GameStart
 		Add<neon_flasher>();
 		Add<SaveTotalOpens>();
 		ShopSystem shop = AddShop(slot);
-		lobby.GiftSystem = Find<GiftsSystem>().gameObject;
-		Find<GiftsSystem>().main_lobby_object = lobby.gameObject;
+		lobby.GiftSystem = gifts.gameObject;
+		gifts.main_lobby_object = lobby.gameObject;
 		coupons.obj_lobby_system = lobby.gameObject;
 		coupons.obj_settings_and_credits = settings.gameObject;
 		coupons.store_object = shop.gameObject;
@@ -208,11 +209,6 @@ public static class GameStart
 		T script = scriptObject.AddComponent<T>();
 		scripts.Add(script);
 		return script;
-	}
-
-	static T Find<T>() where T : MonoBehaviour
-	{
-		return (T)scripts.Find(script => script is T);
 	}
 
 	/// <summary>Creates the placeholder of an engine field now and leaves it inactive.</summary>
