@@ -2,7 +2,8 @@ using UnityEngine;
 
 /// <summary>
 /// The bonus that three or more bonus symbols on a payline start. It draws a prize and hands it to
-/// the BigWinCounterBonus window, whose continue button pays it and ends the bonus.
+/// the BigWinCounterBonus window, whose continue button pays it and ends the bonus. Its object
+/// stays active until then, which holds the machine: no spin and no free spin while it is.
 /// </summary>
 public class Bonus1 : MonoBehaviour {
 
@@ -16,7 +17,6 @@ public class Bonus1 : MonoBehaviour {
 		// FindMatch starts the bonus once for every bonus line, so a second line of the same spin
 		// finds this bonus already on the window and adds nothing.
 		if (obj_window.activeSelf && window_code.bAwardGoldShown) {
-			main_game_code.obj_bonus1.SetActive (false);
 			return;
 		}
 
@@ -29,7 +29,13 @@ public class Bonus1 : MonoBehaviour {
 		obj_window.SetActive (true);
 		window_code.ShowCountup (nPrize);
 		window_code.bAwardGoldShown = true;
+	}
 
-		main_game_code.obj_bonus1.SetActive (false);
+	void Update()
+	{
+		// The window's continue has paid the prize.
+		if (main_game_code.bBonus1Active == false) {
+			gameObject.SetActive (false);
+		}
 	}
 }

@@ -75,7 +75,6 @@ public static class GameStart
 	{
 		SlotMachine slot = AddSlotMachine(true, 0);
 		LobbySystem lobby = Add<LobbySystem>();
-		lobby.sNameOfLevels = "Slot";
 		string[] sLevelNames = { "level1", "level2", "level3", "level4", "level5", "level6" };
 		// The first level is open from the start; each next one unlocks at the slot machine's
 		// rank steps 1, 3, 5, 7 and 10.
@@ -93,7 +92,7 @@ public static class GameStart
 				lbl_rankmessage = Child(obj_level, "lbl_rankmessage").AddComponent<UILabel>()
 			};
 		}
-		Add<TournamentSystem>().sNameOfLevels = "Slot";
+		Add<TournamentSystem>();
 		CalendarBonus calendar = Add<CalendarBonus>();
 		calendar.nGoldDay1Value = 1000;
 		calendar.nGoldDay2Value = 2000;
@@ -103,11 +102,9 @@ public static class GameStart
 		calendar.nGoldDay6Value = 7500;
 		calendar.nGoldDay7Value = 10000;
 		GiftsSystem gifts = Add<GiftsSystem>();
-		gifts.nBonusGoldAmount1 = 5000;
 		Add<FreeGold>();
 		CouponSystem coupons = Add<CouponSystem>();
 		InterstitialSystem interstitial = Add<InterstitialSystem>();
-		Add<ContinueMode>(interstitial.gameObject);
 		SettingsAndCredits settings = Add<SettingsAndCredits>();
 		Add<AccountSystem>().lobby_system_object = lobby.gameObject;
 		Add<MembershipRewards>();
@@ -139,7 +136,7 @@ public static class GameStart
 			widget.SetValue(interstitial, part);
 			typeof(InterstitialSystem).GetField(sPart + "_object").SetValue(interstitial, part.gameObject);
 		}
-		interstitial.btn_continue_object = Child(interstitial.gameObject, "btn_continue_object");
+		interstitial.btn_continue_object = Add<ContinueMode>(interstitial.gameObject).gameObject;
 		interstitial.lbl_button_continue = Child(interstitial.btn_continue_object, "lbl_button_continue").AddComponent<UILabel>();
 	}
 
@@ -150,7 +147,6 @@ public static class GameStart
 		SlotMachine slot = AddSlotMachine(false, nLevelID);
 		slot.cellItemPrefab = (GameObject)Resources.Load("Prefabs/cellItemPrefab", typeof(GameObject));
 		slot.cellItemPrefab.AddComponent<Tile>();
-		slot.notification_object = new ELANNotification();
 		Add<HighlightLine>();
 		slot.obj_bonus1 = Add<Bonus1>().gameObject;
 		Add<MonsterWinCounter>();

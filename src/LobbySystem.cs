@@ -795,30 +795,29 @@ public class LobbySystem : MonoBehaviour {
 				lbl_messageindicator.text = "0";
 			}
 			int nCurrentIndicatorValue = int.Parse(lbl_messageindicator.text);
-			// nTotalNewMailMessages includes the mail badge value, but the badge below shows only
-			// the tournament count. Example: mail 1 and two tournaments gives a total of 3 and a
-			// badge of "2".
+			// The badge shows the mail badge value plus the tournament count. Example: mail 1 and
+			// two tournaments gives a badge of "3".
 			nTotalNewMailMessages = nTotalMessages + nCurrentIndicatorValue;
 
-			if(nTotalMessages > 0)
+			if(nTotalNewMailMessages > 0)
 			{
 				//9 or more messages
-				if(nTotalMessages >= 9)
+				if(nTotalNewMailMessages >= 9)
 				{
 					//show 9+ messages
 					obj_messageindicator.SetActive(true);
 					lbl_messageindicator.text = "9+";
 					lbl_messageindicator.gameObject.SetActive(true);
 				}
-				else if(nTotalMessages < 9)
+				else if(nTotalNewMailMessages < 9)
 				{
 					//show the number of total messages
 					obj_messageindicator.SetActive(true);
-					lbl_messageindicator.text = string.Empty + nTotalMessages;
+					lbl_messageindicator.text = string.Empty + nTotalNewMailMessages;
 					lbl_messageindicator.gameObject.SetActive(true);
 				}
 			}
-			else if(nTotalMessages <= 0)
+			else if(nTotalNewMailMessages <= 0)
 			{
 				obj_messageindicator.SetActive(false);
 				lbl_messageindicator.text = string.Empty;

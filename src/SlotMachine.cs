@@ -2427,6 +2427,7 @@ public class SlotMachine : MonoBehaviour
 		obj_sfx_bonus.Stop ();
 		obj_sfx_bonus.volume = 1f;
 
+		bool bTurnPull = (bBonusRound == false);
 		if (bTournamentMode == true) {
 			if (bBonusRound == false) {
 				nTournamentTurns--;
@@ -2602,7 +2603,7 @@ public class SlotMachine : MonoBehaviour
 		if (bTournamentMode == true) {
 			nTotalScoreTournament = nTotalScoreTournament + (totalScore * bet);
 			lbl_tournament_score.text = string.Empty + nTotalScoreTournament.ToString ("#,##0");
-			if (nTournamentTurns < 0) {
+			if (bTurnPull && nTournamentTurns < 0) {
 				TournamentCompleted ("TOURNAMENT COMPLETED!\n==============\n\n" + sNameOfTurns + " Depleted\nFINAL SCORE: " + nTotalScoreTournament.ToString ("#,##0"));
 			}
 		}

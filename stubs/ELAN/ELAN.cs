@@ -1,7 +1,11 @@
-// Stand-in for the ELAN local-notifications plugin. send gives each notification a new ID, prints
-// its title and fire date, and keeps it in ELANManager.pending; the Cancel calls remove them.
+// Stand-in for the ELAN local-notifications plugin. As on the device, the scheduled notifications
+// outlast the game: they and the last ID are kept in notifications.json in persistentDataPath.
+// send gives each notification a new ID and prints its title and fire date; each cancel is printed.
 using System;
 using System.Collections.Generic;
+using System.IO;
+using System.Text.Json;
+using UnityEngine;
 
 public enum EnumTimeType
 {
@@ -22,62 +26,80 @@ public class ELANNotification
 	public bool useSound;
 	public string soundName = string.Empty;
 	public bool useVibration;
-
-	bool bFireDateSet;
-	DateTime fireDate;
-
-	/// <summary>When it fires; without setFireDate, now plus the delay.</summary>
-	public DateTime FireDate
-	{
-		get { return bFireDateSet ? fireDate : DateTime.Now + Span(delay, delayTypeTime); }
-	}
+	public DateTime FireDate;
 
 	public void setFireDate(DateTime date)
 	{
-		fireDate = date;
-		bFireDateSet = true;
+		FireDate = date;
 	}
 
 	/// <summary>Schedules it under a new ID, which it returns.</summary>
 	public int send()
 	{
-		ID = ELANManager.NextID();
-		ELANManager.pending.Add(this);
+		ELANManager.Schedule(this);
 		Console.Out.WriteLine("[notification] #" + ID + " '" + title + "' at " + FireDate.ToString("yyyy-MM-dd HH:mm:ss"));
 		return ID;
-	}
-
-	static TimeSpan Span(int amount, EnumTimeType type)
-	{
-		return type == EnumTimeType.EnumTimeType_Hour ? TimeSpan.FromHours(amount) : TimeSpan.FromSeconds(amount);
 	}
 }
 
 public static class ELANManager
 {
-	/// <summary>Notifications sent and not cancelled.</summary>
-	public static readonly List<ELANNotification> pending = new List<ELANNotification>();
-
-	static int nLastID;
-
-	internal static int NextID()
+	sealed class Device
 	{
-		nLastID++;
-		return nLastID;
+		public int nLastID;
+		public List<ELANNotification> pending = new List<ELANNotification>();
+	}
+
+	static readonly JsonSerializerOptions options = new JsonSerializerOptions { IncludeFields = true };
+
+	static string FilePath
+	{
+		get { return Path.Combine(Application.persistentDataPath, "notifications.json"); }
+	}
+
+	/// <summary>Notifications sent and not cancelled.</summary>
+	public static List<ELANNotification> pending
+	{
+		get { return Load().pending; }
+	}
+
+	static Device Load()
+	{
+		return File.Exists(FilePath) ? JsonSerializer.Deserialize<Device>(File.ReadAllText(FilePath), options) : new Device();
+	}
+
+	internal static void Schedule(ELANNotification notification)
+	{
+		Device device = Load();
+		device.nLastID++;
+		notification.ID = device.nLastID;
+		device.pending.Add(notification);
+		File.WriteAllText(FilePath, JsonSerializer.Serialize(device, options));
+	}
+
+	static void Cancel(Predicate<ELANNotification> match)
+	{
+		Device device = Load();
+		foreach (ELANNotification notification in device.pending.FindAll(match))
+		{
+			Console.Out.WriteLine("[notification] #" + notification.ID + " cancelled");
+		}
+		device.pending.RemoveAll(match);
+		File.WriteAllText(FilePath, JsonSerializer.Serialize(device, options));
 	}
 
 	public static void CancelLocalNotification(int id)
 	{
-		pending.RemoveAll(n => n.ID == id);
+		Cancel(n => n.ID == id);
 	}
 
 	public static void CancelRepeatingNotification()
 	{
-		pending.RemoveAll(n => n.repetition > 0);
+		Cancel(n => n.repetition > 0);
 	}
 
 	public static void CancelAllNotifications()
 	{
-		pending.Clear();
+		Cancel(n => true);
 	}
 }

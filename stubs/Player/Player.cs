@@ -26,7 +26,7 @@ public static class Player
 	{
 		Engine.quitting = false;
 		Engine.exceptions = 0;
-		Time.time = 0f;
+		Engine.frame = 0;
 		Engine.sceneNames = GameStart.Scenes;
 		Engine.sceneBuilder = GameStart.Build;
 		Engine.LoadScene(0);
@@ -54,7 +54,7 @@ public static class Player
 				Input.Press(key);
 				break;
 			case "wait" when words.Length == 2 && float.TryParse(words[1], NumberStyles.Float, CultureInfo.InvariantCulture, out float seconds):
-				for (int frames = (int)Math.Ceiling(seconds / Engine.FrameTime); frames > 1 && !Engine.quitting; frames--)
+				for (int frames = Engine.Frames(seconds); frames > 1 && !Engine.quitting; frames--)
 				{
 					Engine.RunFrame();
 				}
@@ -77,9 +77,9 @@ public static class Player
 	static string Click(string objectName, string method, string arg)
 	{
 		GameObject target = Find(objectName, out string problem);
-		if (target == null)
+		if (target == null || !target.activeInHierarchy)
 		{
-			return problem;
+			return problem ?? objectName + " is not shown\n";
 		}
 		object value = arg;
 		if (int.TryParse(arg, NumberStyles.Integer, CultureInfo.InvariantCulture, out int number))

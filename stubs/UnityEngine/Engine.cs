@@ -1,6 +1,6 @@
 // Stand-in for the Unity engine's player loop: the scene list, scene loading, the messages it
 // sends to scripts (Awake, OnEnable, OnDisable, Start, Update, OnApplicationQuit) and coroutines.
-// Every frame is one fixed step of game time.
+// Every frame is one fixed step of game time, and the frame count is the clock.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -91,8 +91,6 @@ namespace UnityEngine
 		public static void RunFrame()
 		{
 			frame++;
-			Time.deltaTime = FrameTime * Time.timeScale;
-			Time.time += Time.deltaTime;
 			List<MonoBehaviour> scripts = ActiveScripts();
 			foreach (MonoBehaviour script in scripts)
 			{
@@ -254,9 +252,9 @@ namespace UnityEngine
 				return;
 			}
 			ParameterInfo[] parameters = method.GetParameters();
-			object[] args = parameters.Length == 0 ? null : new[] { Convert(value, parameters[0].ParameterType) };
 			try
 			{
+				object[] args = parameters.Length == 0 ? null : new[] { Convert(value, parameters[0].ParameterType) };
 				object result = method.Invoke(target, args);
 				if (result is IEnumerator routine && target is MonoBehaviour script)
 				{
@@ -267,6 +265,17 @@ namespace UnityEngine
 			{
 				Debug.LogException(e.InnerException);
 			}
+			catch (Exception e)
+			{
+				Debug.LogError("Failed to call " + methodName + " of " + target.GetType().Name + ": " + e.Message);
+			}
+		}
+
+		/// <summary>The whole frames that a span of game time takes, so that a wait of a whole
+		/// number of frames takes exactly that many at any game time.</summary>
+		internal static int Frames(float seconds)
+		{
+			return (int)Math.Ceiling(seconds / FrameTime - 0.001f);
 		}
 
 		static object Convert(object value, Type type)
@@ -321,22 +330,18 @@ namespace UnityEngine
 				return;
 			}
 			object current = routine.routine.Current;
-			routine.resumeAt = current is WaitForSeconds wait ? Time.time + wait.seconds : 0f;
+			routine.resumeFrame = current is WaitForSeconds wait ? frame + Frames(wait.seconds) : frame;
 			routine.waitingOn = current is IEnumerator nested ? StartCoroutine(routine.owner, nested) : current;
 		}
 	}
 
-	public class YieldInstruction
-	{
-	}
-
-	public sealed class Coroutine : YieldInstruction
+	public sealed class Coroutine
 	{
 		internal readonly MonoBehaviour owner;
 		internal readonly IEnumerator routine;
 		internal bool done;
 		internal int lastFrame;
-		internal float resumeAt;
+		internal int resumeFrame;
 		internal object waitingOn;
 
 		internal Coroutine(MonoBehaviour owner, IEnumerator routine)
@@ -350,7 +355,7 @@ namespace UnityEngine
 			switch (waitingOn)
 			{
 				case WaitForSeconds _:
-					return Time.time >= resumeAt;
+					return Engine.frame >= resumeFrame;
 				case Coroutine other:
 					return other.done;
 				case WWW request:
@@ -361,7 +366,7 @@ namespace UnityEngine
 		}
 	}
 
-	public sealed class WaitForSeconds : YieldInstruction
+	public sealed class WaitForSeconds
 	{
 		internal readonly float seconds;
 

@@ -224,18 +224,13 @@ namespace UnityEngine
 			}
 		}
 
-		public void SendMessage(string methodName)
-		{
-			SendMessage(methodName, null, SendMessageOptions.RequireReceiver);
-		}
-
-		public void SendMessage(string methodName, SendMessageOptions options)
-		{
-			SendMessage(methodName, null, options);
-		}
-
+		/// <summary>As in the engine, an inactive object gets no message.</summary>
 		public void SendMessage(string methodName, object value, SendMessageOptions options = SendMessageOptions.RequireReceiver)
 		{
+			if (!activeInHierarchy)
+			{
+				return;
+			}
 			bool received = false;
 			foreach (Component component in components.ToArray())
 			{

@@ -1,5 +1,5 @@
 // Stand-in for the Unity engine's value types, assets and services that the game's scripts call:
-// Vector3, Color, Quaternion, Time, Random, Debug, Input, Application, PlayerPrefs, Resources,
+// Vector3, Color, Quaternion, Random, Debug, Input, Application, PlayerPrefs, Resources,
 // Texture, AudioClip and AudioSource. Each holds its state only; nothing is drawn or played.
 using System;
 using System.Collections.Generic;
@@ -36,11 +36,6 @@ namespace UnityEngine
 		public static Vector3 operator -(Vector3 a, Vector3 b) { return new Vector3(a.x - b.x, a.y - b.y, a.z - b.z); }
 		public static Vector3 operator *(Vector3 a, float d) { return new Vector3(a.x * d, a.y * d, a.z * d); }
 		public static Vector3 operator *(float d, Vector3 a) { return a * d; }
-
-		public override string ToString()
-		{
-			return "(" + x + ", " + y + ", " + z + ")";
-		}
 	}
 
 	public struct Quaternion
@@ -71,21 +66,9 @@ namespace UnityEngine
 		public static Color white { get { return new Color(1, 1, 1); } }
 	}
 
-	public static class Time
-	{
-		public static float time;
-		public static float deltaTime;
-		public static float timeScale = 1f;
-	}
-
 	public static class Random
 	{
-		static System.Random generator = new System.Random();
-
-		public static void InitState(int seed)
-		{
-			generator = new System.Random(seed);
-		}
+		static readonly System.Random generator = new System.Random();
 
 		/// <summary>The maximum is excluded.</summary>
 		public static int Range(int min, int max)

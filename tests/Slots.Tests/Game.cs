@@ -53,10 +53,30 @@ static class Game
 		return Script<SlotMachine>();
 	}
 
-	/// <summary>Runs the player's commands and returns what they print.</summary>
+	/// <summary>Runs the player's commands, each on what the game shows, and returns what they
+	/// print.</summary>
 	public static string Do(params string[] commands)
 	{
-		return string.Concat(commands.Select(Player.Command));
+		string printed = string.Concat(commands.Select(Player.Command));
+		Assert.DoesNotContain(" is not shown", printed);
+		return printed;
+	}
+
+	/// <summary>What the commands print on standard output, where the stand-ins write.</summary>
+	public static string Printed(params string[] commands)
+	{
+		TextWriter console = Console.Out;
+		var printed = new StringWriter();
+		Console.SetOut(printed);
+		try
+		{
+			Do(commands);
+		}
+		finally
+		{
+			Console.SetOut(console);
+		}
+		return printed.ToString();
 	}
 
 	/// <summary>The scene's script of type T, active or not.</summary>

@@ -1,5 +1,4 @@
 using System;
-using System.IO;
 using UnityEngine;
 using Xunit;
 
@@ -8,13 +7,13 @@ using Xunit;
 /// Bonus holds three bonus symbols on paylines 2 and 18, which pay 5 each.</summary>
 public class LevelTests
 {
-	static readonly int[] Blank = { 0, 1, 2, 3, 4, 5, 6, 7, 8, 10, 9, 0, 1, 2, 3 };
-	static readonly int[] Scatters = { 12, 0, 1, 2, 3, 4, 12, 5, 6, 7, 8, 10, 12, 0, 1 };
+	internal static readonly int[] Blank = { 0, 1, 2, 3, 4, 5, 6, 7, 8, 10, 9, 0, 1, 2, 3 };
+	internal static readonly int[] Scatters = { 12, 0, 1, 2, 3, 4, 12, 5, 6, 7, 8, 10, 12, 0, 1 };
 	static readonly int[] Bonus = { 13, 13, 13, 0, 1, 2, 3, 4, 5, 6, 7, 8, 9, 10, 0 };
 
 	/// <summary>Five of a symbol on the top row. With 9, paylines 2 (the top row) and 18 pay
 	/// 100 + 15 per line bet; with wilds, 1035 in all; with progressives, 510.</summary>
-	static int[] TopRow(int symbol)
+	internal static int[] TopRow(int symbol)
 	{
 		return new[] { symbol, symbol, symbol, symbol, symbol, 0, 1, 2, 3, 4, 5, 6, 7, 8, 10 };
 	}
@@ -30,7 +29,7 @@ public class LevelTests
 
 	/// <summary>Waits for a spin to start, sets the reels once they stop (1.9 s) and runs past
 	/// FindMatch (2.2 s) and the win effects (0.1 s after).</summary>
-	static void Roll(SlotMachine slot, int[] grid)
+	internal static void Roll(SlotMachine slot, int[] grid)
 	{
 		Until(() => slot.bIsSpinning);
 		Game.Do("wait 2");
@@ -44,7 +43,7 @@ public class LevelTests
 		Game.Do("wait 0.4");
 	}
 
-	static void Spin(SlotMachine slot, int[] grid)
+	internal static void Spin(SlotMachine slot, int[] grid)
 	{
 		Game.Do("click SlotMachine DoSpin");
 		Roll(slot, grid);
@@ -59,8 +58,9 @@ public class LevelTests
 	[Fact]
 	public void SpinTakesTheBetPaysTheWonLinesAndSaves()
 	{
+		// However long the game has run, the last reel stops before the pays are counted.
 		SlotMachine slot = Game.StartLevel(1);
-		Game.Do("click SlotMachine DoSpin");
+		Game.Do("wait 100", "click SlotMachine DoSpin");
 		Assert.False(slot.btn_spin.activeSelf);
 		Roll(slot, TopRow(9));
 		Assert.True(slot.btn_spin.activeSelf);
@@ -163,8 +163,14 @@ public class LevelTests
 		Assert.True(slot.bigwincounterbonus_code.btn_continue.activeSelf);
 		int nPrize = int.Parse(Game.Shown("BigWinCounterBonus/lbl_totalgold"));
 		Assert.InRange(nPrize, 25, 100);
+		// The open bonus holds the machine: a spin takes no bet and adds no rank points.
+		Game.Do("click SlotMachine DoSpin", "wait 3");
+		Assert.Equal(1, slot.nTotalSpins);
+		Assert.Equal("25 / 360", Game.Shown("SlotMachine/lbl_nRankMessage"));
 		Game.Do("click BigWinCounterBonus btn_continue_close_window");
 		Assert.False(slot.obj_bigwincounterbonus.activeSelf);
+		Assert.False(slot.obj_bonus1.activeSelf);
+		Assert.Equal("BigWinCounterBonus is not shown\n", Player.Command("click BigWinCounterBonus btn_continue_close_window"));
 		Assert.Equal(100000 - 25 + 10 + nPrize, SavedGold(slot));
 	}
 
@@ -289,41 +295,29 @@ public class LevelTests
 		Assert.True(sent.FireDate > DateTime.Now);
 		Assert.Equal(sent.ID.ToString(), slot.file.sVar44);
 		Game.Start(freshSave: false);
-		Game.Do("wait 4");
+		Assert.Contains("[notification] #" + sent.ID + " cancelled", Game.Printed("wait 4"));
 		Assert.Empty(ELANManager.pending);
 	}
 
 	[Fact]
 	public void TheLobbyShowsAnAdFromRankOneUnlessPlatinum()
 	{
-		TextWriter console = Console.Out;
-		var output = new StringWriter();
-		Console.SetOut(output);
-		try
-		{
-			SlotMachine slot = Game.StartLevel(1);
-			slot.file.PlayerRank = 1;
-			slot.file.SaveGameData();
-			Game.Do("click SlotMachine GoMenu", "wait 1");
-			Assert.Contains("[ad] interstitial shown", output.ToString());
-			output.GetStringBuilder().Clear();
-			FileIO file = Game.Script<FileIO>();
-			file.bStarterkitPlatinum = true;
-			file.SaveGameData();
-			Game.Do("click LobbySystem btn_level_click 1", "wait 1", "click SlotMachine GoMenu", "wait 1");
-			Assert.Equal("Menu", Engine.sceneName);
-			Assert.DoesNotContain("[ad]", output.ToString());
-		}
-		finally
-		{
-			Console.SetOut(console);
-		}
+		SlotMachine slot = Game.StartLevel(1);
+		slot.file.PlayerRank = 1;
+		slot.file.SaveGameData();
+		Assert.Contains("[ad] interstitial shown", Game.Printed("click SlotMachine GoMenu", "wait 1"));
+		FileIO file = Game.Script<FileIO>();
+		file.bStarterkitPlatinum = true;
+		file.SaveGameData();
+		Assert.DoesNotContain("[ad]", Game.Printed("click LobbySystem btn_level_click 1", "wait 1", "click SlotMachine GoMenu", "wait 1"));
+		Assert.Equal("Menu", Engine.sceneName);
 	}
 
 	[Fact]
-	public void EveryTenthSpinResetsTheThresholdAndSurvivesNoServer()
+	public void EveryTenthSpinTakesTheServersThresholdAndTheLobbyButtonSendsTheSpins()
 	{
-		SlotMachine slot = Game.StartLevel(1);
+		// The server's 0.35 is no value that the game takes by itself.
+		SlotMachine slot = Game.StartLevel(1, withServer: true);
 		slot.fSlotThreshold = 0f;
 		for (int i = 0; i < 9; i++)
 		{
@@ -331,7 +325,9 @@ public class LevelTests
 		}
 		Assert.Equal(0f, slot.fSlotThreshold);
 		Spin(slot, Blank);
-		Assert.Equal(0.25f, slot.fSlotThreshold);
+		Assert.Equal(0.35f, slot.fSlotThreshold);
+		Game.Do("click SlotMachine BtnLobby");
+		Assert.Equal(10, Game.Server.spins["1"]);
 		Assert.Equal(0, Engine.exceptions);
 	}
 }

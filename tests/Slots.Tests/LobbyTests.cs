@@ -1,5 +1,4 @@
 using System;
-using System.IO;
 using System.Linq;
 using UnityEngine;
 using Xunit;
@@ -24,23 +23,6 @@ public class LobbyTests
 	static void Claim(string sCode, string sOwner = "CouponSystem")
 	{
 		Game.Do(sCode.Select(c => "click " + sOwner + " btn_" + char.ToLower(c)).Concat(new[] { "click " + sOwner + " btn_CLAIM", "wait 1" }).ToArray());
-	}
-
-	/// <summary>What the commands print on standard output, where OpenURL writes.</summary>
-	static string Printed(params string[] commands)
-	{
-		TextWriter console = Console.Out;
-		var printed = new StringWriter();
-		Console.SetOut(printed);
-		try
-		{
-			Game.Do(commands);
-		}
-		finally
-		{
-			Console.SetOut(console);
-		}
-		return printed.ToString();
 	}
 
 	/// <summary>A saved server time a year before the one the game saved, at the last second of a
@@ -82,6 +64,7 @@ public class LobbyTests
 		Assert.Equal("10,000 Gold Coins!", Game.Shown("InterstitialSystem/lbl_message_mini"));
 		Assert.False(Game.Script<LobbySystem>().gameObject.activeSelf);
 		Game.Do("click ContinueMode btn_continue_click", "wait 1");
+		Assert.Equal("ContinueMode is not shown\n", Player.Command("click ContinueMode btn_continue_click"));
 		Assert.Equal("10,000", Game.Shown("SlotMachine/moneyLabel"));
 		Assert.True(Game.Script<LobbySystem>().gameObject.activeSelf);
 		FileIO file = Restart(Game.Script<FileIO>());
@@ -231,7 +214,7 @@ public class LobbyTests
 	}
 
 	[Fact]
-	public void MailBadgeCountsAFinishedTournamentUntilItIsSeen()
+	public void MailBadgeCountsTheServersMailAndAFinishedTournamentUntilItIsSeen()
 	{
 		FileIO file = NewPlayer();
 		file.sVar26 = "Mail" + Guid.NewGuid().ToString("N").Substring(0, 8);
@@ -250,11 +233,10 @@ public class LobbyTests
 		}
 		Game.Do("wait 16");
 		LobbySystem lobby = Game.Script<LobbySystem>();
-		Assert.Equal("1", Game.Shown("LobbySystem/lbl_messageindicator"));
+		Assert.Equal("2", Game.Shown("LobbySystem/lbl_messageindicator"));
 		Assert.True(lobby.obj_messageindicator.activeSelf);
-		Assert.Equal(2, lobby.nTotalNewMailMessages);
 		Game.Do("wait 15");
-		Assert.Equal(1, lobby.nTotalNewMailMessages);
+		Assert.Equal("1", Game.Shown("LobbySystem/lbl_messageindicator"));
 	}
 
 	[Fact]
@@ -270,7 +252,7 @@ public class LobbyTests
 		Assert.True(Game.Script<LobbySystem>().gameObject.activeSelf);
 		window.CreateInterstitial("image_only", "LOOK", "", "GO", "promo_banner", "http://www.studio.example/promo", "", 0);
 		Assert.Equal("[texture promo_banner]", Game.Shown("InterstitialSystem/img_full"));
-		Assert.Contains("[open url] http://www.studio.example/promo", Printed("click ContinueMode btn_continue_click"));
+		Assert.Contains("[open url] http://www.studio.example/promo", Game.Printed("click ContinueMode btn_continue_click"));
 		Assert.Null(Game.Shown("InterstitialSystem/img_full"));
 		window.CreateInterstitial("sale_announce_style", "SALE", "Half price!", "SHOP", "", "", "", 3);
 		Game.Do("wait 1.5");
@@ -296,7 +278,7 @@ public class LobbyTests
 		Game.Do("click SettingsAndCredits btn_close");
 		Assert.False(Game.Script<SettingsAndCredits>().gameObject.activeSelf);
 		Assert.True(lobby.activeSelf);
-		string printed = Printed("click InterstitialSystem btn_brilavel_link", "click InterstitialSystem btn_brilavel_games_link", "click InterstitialSystem btn_twitter_link",
+		string printed = Game.Printed("click InterstitialSystem btn_brilavel_link", "click InterstitialSystem btn_brilavel_games_link", "click InterstitialSystem btn_twitter_link",
 			"click InterstitialSystem btn_facebook_link", "click LobbySystem btn_facebook", "click InterstitialSystem btn_privacy_link", "click InterstitialSystem btn_termsofuse_link");
 		Assert.Equal(new[] { "http://www.studio.example", "http://www.studio.example/?page_id=2756", "http://www.twitter.com/ExampleStudio", "http://www.facebook.com/ExampleStudio",
 			"http://www.facebook.com/ExampleGameStudio", "http://www.studio.example/?page_id=44", "http://www.studio.example/?page_id=41" },
@@ -304,7 +286,7 @@ public class LobbyTests
 		Game.Do("click LobbySystem btn_show_account_system");
 		Assert.True(Game.Script<AccountSystem>().gameObject.activeSelf);
 		Assert.False(lobby.activeSelf);
-		Assert.Contains("[open url] http://www.studio-site.example/?page_id=41", Printed("click AccountSystem btn_link_to_terms"));
+		Assert.Contains("[open url] http://www.studio-site.example/?page_id=41", Game.Printed("click AccountSystem btn_link_to_terms"));
 		Game.Do("click AccountSystem btn_close_account_system");
 		Assert.False(Game.Script<AccountSystem>().gameObject.activeSelf);
 		Assert.True(lobby.activeSelf);

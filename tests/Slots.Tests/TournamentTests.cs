@@ -112,6 +112,8 @@ public class TournamentTests
 		Game.Do("click LobbySystem btn_open_tournaments", "wait 1", "click TournamentSystem btn_enter_tournament_5");
 		Assert.True(lobby.obj_shop_hud.activeSelf && lobby.obj_storebase.activeSelf);
 
+		// Back in the lobby, rank 1 unlocks the second level first.
+		Game.Do("click ShopSystem CloseShop", "click ContinueMode btn_continue_click", "click LobbySystem btn_open_tournaments", "wait 1");
 		list.nCountdownValueInSeconds_1 = 300;
 		Game.Do("click TournamentSystem btn_enter_tournament_1");
 		Assert.Equal("NOT AVAILABLE!", Game.Shown("InterstitialSystem/lbl_title"));
@@ -166,20 +168,37 @@ public class TournamentTests
 		Assert.Equal(0, Engine.exceptions);
 	}
 
-	[Fact]
-	public void TheTournamentCompletesWhenTheTurnsOrTheGoldRunOut()
+	/// <summary>A new entry in tournament 3 at its last pull.</summary>
+	static SlotMachine LastPull()
 	{
-		// The last pull is played again until it wins, so that its win must be in the final score.
-		SlotMachine slot = null;
-		for (int i = 0; i < 20 && (slot == null || slot.nTotalScoreTournament == 0); i++)
-		{
-			slot = Enter(3);
-			slot.nTournamentTurns = 0;
-			Game.Do("wait 0.1");
-			Assert.Equal("PULLS: LAST!", Game.Shown("SlotMachine/lbl_base_tournament_data"));
-			Game.Do("click SlotMachine DoSpin", "wait 3");
-		}
+		SlotMachine slot = Enter(3);
+		slot.nTournamentTurns = 0;
+		Game.Do("wait 0.1");
+		Assert.Equal("PULLS: LAST!", Game.Shown("SlotMachine/lbl_base_tournament_data"));
+		return slot;
+	}
+
+	[Fact]
+	public void TheTournamentCompletesOnceWhenTheTurnsOrTheGoldRunOut()
+	{
+		// The last pull's win is in the final score.
+		SlotMachine slot = LastPull();
+		LevelTests.Spin(slot, LevelTests.TopRow(9));
+		Assert.Equal(115, slot.nTotalScoreTournament);
 		AssertCompleted(slot, "PULLS");
+
+		// Free spins won on the last pull go on, and do not complete it again.
+		slot = LastPull();
+		LevelTests.Spin(slot, LevelTests.Scatters);
+		AssertCompleted(slot, "PULLS");
+		LevelTests.Roll(slot, LevelTests.TopRow(9));
+		for (int i = 0; i < 6; i++)
+		{
+			LevelTests.Roll(slot, LevelTests.Blank);
+		}
+		Assert.False(slot.bBonusRound);
+		Assert.Equal(230, slot.nTotalScoreTournament);
+		Assert.EndsWith("FINAL SCORE: 0", slot.lbl_main_message_tournament.text);
 
 		slot = Enter(3);
 		slot.SetMoney(PayData.betting[0] - 1);
