@@ -1,9 +1,8 @@
 // Stand-in for the ELAN local-notifications plugin. As on the device, the scheduled notifications
-// outlast the game: they and the last ID are kept in notifications.json in persistentDataPath.
-// send gives each notification a new ID and prints its title and fire date; each cancel is printed.
+// outlast the game: they and the last ID are kept in PlayerPrefs, in persistentDataPath. send gives
+// each notification a new ID and prints its title and fire date; each cancel is printed.
 using System;
 using System.Collections.Generic;
-using System.IO;
 using System.Text.Json;
 using UnityEngine;
 
@@ -44,48 +43,37 @@ public class ELANNotification
 
 public static class ELANManager
 {
-	sealed class Device
-	{
-		public int nLastID;
-		public List<ELANNotification> pending = new List<ELANNotification>();
-	}
-
 	static readonly JsonSerializerOptions options = new JsonSerializerOptions { IncludeFields = true };
-
-	static string FilePath
-	{
-		get { return Path.Combine(Application.persistentDataPath, "notifications.json"); }
-	}
 
 	/// <summary>Notifications sent and not cancelled.</summary>
 	public static List<ELANNotification> pending
 	{
-		get { return Load().pending; }
+		get { return JsonSerializer.Deserialize<List<ELANNotification>>(PlayerPrefs.GetString("ELAN.pending", "[]"), options); }
 	}
 
-	static Device Load()
+	static void Keep(List<ELANNotification> notifications)
 	{
-		return File.Exists(FilePath) ? JsonSerializer.Deserialize<Device>(File.ReadAllText(FilePath), options) : new Device();
+		PlayerPrefs.SetString("ELAN.pending", JsonSerializer.Serialize(notifications, options));
 	}
 
 	internal static void Schedule(ELANNotification notification)
 	{
-		Device device = Load();
-		device.nLastID++;
-		notification.ID = device.nLastID;
-		device.pending.Add(notification);
-		File.WriteAllText(FilePath, JsonSerializer.Serialize(device, options));
+		notification.ID = PlayerPrefs.GetInt("ELAN.lastID") + 1;
+		PlayerPrefs.SetInt("ELAN.lastID", notification.ID);
+		List<ELANNotification> kept = pending;
+		kept.Add(notification);
+		Keep(kept);
 	}
 
 	static void Cancel(Predicate<ELANNotification> match)
 	{
-		Device device = Load();
-		foreach (ELANNotification notification in device.pending.FindAll(match))
+		List<ELANNotification> kept = pending;
+		foreach (ELANNotification notification in kept.FindAll(match))
 		{
 			Console.Out.WriteLine("[notification] #" + notification.ID + " cancelled");
 		}
-		device.pending.RemoveAll(match);
-		File.WriteAllText(FilePath, JsonSerializer.Serialize(device, options));
+		kept.RemoveAll(match);
+		Keep(kept);
 	}
 
 	public static void CancelLocalNotification(int id)

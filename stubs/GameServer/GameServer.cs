@@ -65,8 +65,6 @@ namespace GameServer
 	{
 		public string Name;
 		public string Avatar;
-		public string TurnsLeft;
-		public string GoldLeft;
 		public long Score;
 		public bool Final;
 		public bool Seen;
@@ -87,7 +85,7 @@ namespace GameServer
 
 		static void Main(string[] args)
 		{
-			int port = args.Length > 0 ? int.Parse(args[0]) : 8080;
+			int port = int.Parse(args[0]);
 			Server server = Start(port);
 			Console.WriteLine("game server on 127.0.0.1:" + server.Port);
 			// Serves until the process is killed.
@@ -106,11 +104,6 @@ namespace GameServer
 			server.Port = ((IPEndPoint)server.listener.LocalEndpoint).Port;
 			Task.Run(server.AcceptLoop);
 			return server;
-		}
-
-		public void Stop()
-		{
-			listener.Stop();
 		}
 
 		async Task AcceptLoop()
@@ -169,11 +162,6 @@ namespace GameServer
 						{
 							length = int.Parse(value);
 						}
-						if (name == "expect" && value.ToLowerInvariant() == "100-continue")
-						{
-							byte[] go = Encoding.ASCII.GetBytes("HTTP/1.1 100 Continue\r\n\r\n");
-							stream.Write(go, 0, go.Length);
-						}
 					}
 					byte[] body = new byte[length];
 					int read = 0;
@@ -189,14 +177,9 @@ namespace GameServer
 
 					// The proxy form names the whole address; the path alone routes.
 					string target = requestLine[1];
-					if (target.StartsWith("http://") || target.StartsWith("https://"))
+					if (target.StartsWith("http://"))
 					{
 						target = new Uri(target).AbsolutePath;
-					}
-					int query = target.IndexOf('?');
-					if (query >= 0)
-					{
-						target = target.Substring(0, query);
 					}
 
 					string answer;
@@ -318,8 +301,6 @@ namespace GameServer
 			long score;
 			long.TryParse(Field(form, "score"), out score);
 			row.Avatar = Field(form, "avatar_id");
-			row.TurnsLeft = Field(form, "turns_left");
-			row.GoldLeft = Field(form, "gold_left");
 			row.Score = score;
 			row.Updated = now;
 			return "success~" + name;

@@ -8,10 +8,7 @@ namespace Holoville.HOTween
 	}
 }
 
+// The namespace that SlotMachine imports.
 namespace Holoville.HOTween.Core
 {
-	/// <summary>Only gives the namespace that SlotMachine imports something to hold.</summary>
-	internal static class CoreNamespace
-	{
-	}
 }

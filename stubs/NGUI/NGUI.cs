@@ -44,10 +44,6 @@ public static class NGUIText
 {
 	public enum Alignment
 	{
-		Automatic,
-		Left,
-		Center,
-		Right,
-		Justified
+		Center
 	}
 }

@@ -94,10 +94,7 @@ public static class Unibiller
 	}
 }
 
+// The namespace that ShopSystemNew imports.
 namespace Unibill
 {
-	/// <summary>Only gives the namespace that ShopSystemNew imports something to hold.</summary>
-	internal static class UnibillNamespace
-	{
-	}
 }

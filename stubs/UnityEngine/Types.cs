@@ -40,9 +40,6 @@ namespace UnityEngine
 
 	public struct Quaternion
 	{
-		public float x;
-		public float y;
-		public float z;
 		public float w;
 
 		public static Quaternion identity { get { return new Quaternion { w = 1f }; } }

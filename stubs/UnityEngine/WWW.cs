@@ -28,13 +28,11 @@ namespace UnityEngine
 	{
 		static readonly Dictionary<string, HttpClient> clients = new Dictionary<string, HttpClient>();
 
-		public readonly string url;
 		public string text = string.Empty;
 		public string error;
 
 		public WWW(string url, WWWForm form)
 		{
-			this.url = url;
 			try
 			{
 				using (HttpResponseMessage response = Client().PostAsync(url, new FormUrlEncodedContent(form.fields)).Result)

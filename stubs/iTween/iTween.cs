@@ -5,15 +5,10 @@ using UnityEngine;
 
 public class iTween
 {
-	/// <summary>Builds the argument table from name, value pairs.</summary>
+	/// <summary>The argument table, which no tween here reads.</summary>
 	public static Hashtable Hash(params object[] args)
 	{
-		Hashtable table = new Hashtable();
-		for (int i = 0; i + 1 < args.Length; i += 2)
-		{
-			table[args[i]] = args[i + 1];
-		}
-		return table;
+		return new Hashtable();
 	}
 
 	public static void Stop(GameObject target)

@@ -326,8 +326,9 @@ public class LevelTests
 		Assert.Equal(0f, slot.fSlotThreshold);
 		Spin(slot, Blank);
 		Assert.Equal(0.35f, slot.fSlotThreshold);
+		Game.Server.spins.TryGetValue("1", out long nSent);
 		Game.Do("click SlotMachine BtnLobby");
-		Assert.Equal(10, Game.Server.spins["1"]);
+		Assert.Equal(nSent + 10, Game.Server.spins["1"]);
 		Assert.Equal(0, Engine.exceptions);
 	}
 }

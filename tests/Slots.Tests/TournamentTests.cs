@@ -41,19 +41,6 @@ public class TournamentTests
 		return Game.Script<SlotMachine>();
 	}
 
-	/// <summary>One pull, played out: a prize window is continued, and free spins that stop
-	/// short are spun on.</summary>
-	static void Spin(SlotMachine slot)
-	{
-		Game.Do("click SlotMachine DoSpin", "wait 2.5");
-		for (int i = 1; i < 400 && !slot.btn_spin.activeSelf; i++)
-		{
-			Game.Do(slot.obj_bigwincounterbonus.activeSelf ? "click BigWinCounterBonus btn_continue_close_window"
-				: slot.monsterwin_code.gameObject.activeSelf ? "click MonsterWinCounter btn_continue_close_window"
-				: i % 40 == 0 ? "click SlotMachine DoSpin" : "wait 0.5");
-		}
-	}
-
 	[Fact]
 	public void BelowRankOneTheShopsFirstTimePanelOpensFromRankOneTheTournaments()
 	{
@@ -151,15 +138,12 @@ public class TournamentTests
 		Assert.Equal("YOU", Game.Shown("SlotMachine/place_2_username"));
 
 		// Every paid pull costs a turn and the bet; the score is what came back.
-		for (int i = 0; i < 30 && slot.nTotalScoreTournament == 0; i++)
-		{
-			Spin(slot);
-		}
-		Assert.NotEqual(0, slot.nTotalScoreTournament);
-		int nPulls = 60 - slot.nTournamentTurns;
-		Assert.Equal("PULLS: " + slot.nTournamentTurns, Game.Shown("SlotMachine/lbl_base_tournament_data"));
-		Assert.Equal(slot.money - 30000 + nPulls * PayData.betting[0], slot.nTotalScoreTournament);
-		Assert.Equal(slot.nTotalScoreTournament.ToString("#,##0"), Game.Shown("SlotMachine/lbl_tournament_score"));
+		LevelTests.Spin(slot, LevelTests.Blank);
+		LevelTests.Spin(slot, LevelTests.TopRow(9));
+		Assert.Equal("PULLS: 58", Game.Shown("SlotMachine/lbl_base_tournament_data"));
+		Assert.Equal(30000 - 50 + 115, slot.money);
+		Assert.Equal(115, slot.nTotalScoreTournament);
+		Assert.Equal("115", Game.Shown("SlotMachine/lbl_tournament_score"));
 
 		Game.Do("wait 15");
 		Assert.Equal(slot.nTotalScoreTournament, Game.Server.rows[Id(2)].Single(r => r.Name == file.sVar32).Score);
