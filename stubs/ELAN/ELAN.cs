@@ -72,8 +72,10 @@ public static class ELANManager
 		{
 			Console.Out.WriteLine("[notification] #" + notification.ID + " cancelled");
 		}
-		kept.RemoveAll(match);
-		Keep(kept);
+		if (kept.RemoveAll(match) > 0)
+		{
+			Keep(kept);
+		}
 	}
 
 	public static void CancelLocalNotification(int id)
