@@ -53,6 +53,7 @@ public class CalendarBonus : MonoBehaviour {
 	{
 		main_lobby.gameObject.SetActive(false);
 		bSecond = false;
+		nBonusDay = 0;
 		// The format "#,##0" adds group separators, so 12500 shows as "12,500".
 		lbl_nGoldDay1.text = string.Empty + nGoldDay1Value.ToString("#,##0");
 		lbl_nGoldDay2.text = string.Empty + nGoldDay2Value.ToString("#,##0");
@@ -121,7 +122,8 @@ public class CalendarBonus : MonoBehaviour {
 		main_game_code.obj_bgmusic.volume = 1;
 		main_game_code.obj_sfx.volume = 1;
 			
-		// nBonusDay is only set once a bonus is due. A value outside 1 to 7 pays nothing.
+		// nBonusDay is cleared at each opening and set once the reply shows a bonus is due. A value
+		// outside 1 to 7 pays nothing.
 		if (nBonusDay == 1) {
 			main_game_code.PlusMoney(nGoldDay1Value);
 		}

@@ -473,6 +473,8 @@ public class CouponSystem : MonoBehaviour
 						main_game_code.file.SaveGameData();
 					}
 					
+					UpdateCouponCodeUsedInFile(sCouponCodeRequested);
+					
 					ClaimButton.text = "CLAIM";
 					StatusWindowTitle.text = "SUCCESS!";
 					StatusWindowText.text = main_game_code.main_lobby_system.sNameOfLevels+couponamount+" was unlocked successfully!";

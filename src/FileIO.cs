@@ -1144,9 +1144,16 @@ public class FileIO : MonoBehaviour
 
             // The file holds only the values copied into data just above, so a field missing from
             // that copy list is saved as its default.
-            bf.Serialize(file, data);
-            // Closing flushes the buffered bytes. Until then the file on disk may be incomplete.
-            file.Close();
+            // Closing flushes the buffered bytes. Until then the file on disk may be incomplete. It
+            // is closed even when Serialize throws, so the handle is not left open.
+            try
+            {
+                bf.Serialize(file, data);
+            }
+            finally
+            {
+                file.Close();
+            }
 
         }
 
@@ -1702,9 +1709,16 @@ public class FileIO : MonoBehaviour
                 FileStream newFile = File.Open(Application.persistentDataPath + "/playerInfo.dat", FileMode.Open);
                 // The cast succeeds only because the binder admits PlayerData alone. A file that
                 // is truncated or not written by SaveGameData throws here, before any field is
-                // touched.
-                PlayerData data = (PlayerData)bf.Deserialize(newFile);
-                newFile.Close();
+                // touched, and the file is closed all the same.
+                PlayerData data;
+                try
+                {
+                    data = (PlayerData)bf.Deserialize(newFile);
+                }
+                finally
+                {
+                    newFile.Close();
+                }
 
 
                 // Assignments copy straight from the deserialized object. A member that was absent

@@ -173,13 +173,14 @@ public class FreeGold : MonoBehaviour {
 			if (In_sServerTime[0] != string.Empty && In_sServerTime[0] != null && In_sServerTime[1] != string.Empty && In_sServerTime[1] != null && In_sServerTime[2] != string.Empty && In_sServerTime[2] != null)
 			{
 			
-			   // The exact gap is computed only when no date field is smaller than the saved one;
-			   // a smaller year, month or day field unlocks the bonus.
+			   // The exact gap is computed only when the server date is not before the saved one, so
+			   // a later month or year with a smaller day still counts the whole days between; an
+			   // earlier date unlocks the bonus.
 			   if ( int.Parse( In_sServerTime[0] ) >= int.Parse( In_sSavedTime[0] ))
 			   {
-					if ( int.Parse( In_sServerTime[1] ) >= int.Parse( In_sSavedTime[1] ))
+					if ( int.Parse( In_sServerTime[1] ) >= int.Parse( In_sSavedTime[1] ) || int.Parse( In_sServerTime[0] ) > int.Parse( In_sSavedTime[0] ))
 					{
-						if (int.Parse( In_sServerTime[2] ) >= int.Parse( In_sSavedTime[2] ))
+						if (int.Parse( In_sServerTime[2] ) >= int.Parse( In_sSavedTime[2] ) || int.Parse( In_sServerTime[1] ) > int.Parse( In_sSavedTime[1] ) || int.Parse( In_sServerTime[0] ) > int.Parse( In_sSavedTime[0] ))
 						{
 							// compare time
 						int nServerHour 	= int.Parse( In_sServerTime[3] );

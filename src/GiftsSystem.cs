@@ -211,9 +211,9 @@ public class GiftsSystem : MonoBehaviour
 	            {
 	                if (int.Parse(In_sServerTime[0]) >= int.Parse(In_sSavedTime[0]))
 	                {
-	                    if (int.Parse(In_sServerTime[1]) >= int.Parse(In_sSavedTime[1]))
+	                    if (int.Parse(In_sServerTime[1]) >= int.Parse(In_sSavedTime[1]) || int.Parse(In_sServerTime[0]) > int.Parse(In_sSavedTime[0]))
 	                    {
-	                        if (int.Parse(In_sServerTime[2]) >= int.Parse(In_sSavedTime[2]))
+	                        if (int.Parse(In_sServerTime[2]) >= int.Parse(In_sSavedTime[2]) || int.Parse(In_sServerTime[1]) > int.Parse(In_sSavedTime[1]) || int.Parse(In_sServerTime[0]) > int.Parse(In_sSavedTime[0]))
 	                        {
 				                int nServerHour = int.Parse(In_sServerTime[3]);
 				                int nServerMinute = int.Parse(In_sServerTime[4]);

@@ -1153,6 +1153,8 @@ public class ShopSystem : MonoBehaviour {
 								main_game_code.file.SaveGameData();
 							}
 							
+							UpdateCouponCodeUsedInFile(sCouponCodeRequested);
+							
 							MessageWindowTitle.text = "SUCCESS!";
 							
 							MessageWindowText.text = main_game_code.main_lobby_system.sNameOfLevels + couponamount + " was unlocked successfully!";

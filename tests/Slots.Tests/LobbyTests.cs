@@ -89,6 +89,15 @@ public class LobbyTests
 		Assert.Equal(14000, file.TotalGold);
 		Assert.Null(Game.Shown("CalendarBonus/lbl_MainMessage"));
 		Assert.True(Game.Script<LobbySystem>().gameObject.activeSelf);
+		// A later date in the same session opens it again; collected before its reply, it pays
+		// nothing, and the next check shows the next day.
+		file.sVar38 = "2000";
+		file.SaveGameData();
+		Game.Do("click LobbySystem btn_open_giftsystem", "click GiftsSystem btn_close_window", "wait 3");
+		Assert.Equal("Day 4: 4,000 Gold!", Game.Shown("CalendarBonus/lbl_MainMessage"));
+		Game.Do("click CalendarBonus btn_collect_gold", "wait 4");
+		Assert.Equal(14000, file.TotalGold);
+		Assert.Equal("Day 5: 5,000 Gold!", Game.Shown("CalendarBonus/lbl_MainMessage"));
 		file.sVar24 = "7";
 		file.sVar38 = "2000";
 		file = Restart(file);
