@@ -14,12 +14,6 @@ public class Bonus1 : MonoBehaviour {
 		GameObject obj_window = main_game_code.obj_bigwincounterbonus;
 		BigWinCounterBonus window_code = main_game_code.bigwincounterbonus_code;
 
-		// FindMatch starts the bonus once for every bonus line, so a second line of the same spin
-		// finds this bonus already on the window and adds nothing.
-		if (obj_window.activeSelf && window_code.bAwardGoldShown) {
-			return;
-		}
-
 		// The prize is the bet handed in (the line bet) times a whole multiplier from 25 to 100,
 		// that is 1 to 4 times the total bet.
 		int nPrize = nBet * Random.Range (25, 101);

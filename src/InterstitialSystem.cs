@@ -196,6 +196,7 @@ public class InterstitialSystem : MonoBehaviour
 				lbl_title.text = sIN_Title;
 				lbl_message_full.text = string.Empty;
 				lbl_message_mini.text = sIN_MessageText;
+				img_main.mainTexture = (Texture2D)Resources.Load(sIN_TextureName, typeof(Texture2D));
 				
 	            window_background_object.SetActive(true);
 	            btn_close_object.SetActive(true);
@@ -294,6 +295,8 @@ public class InterstitialSystem : MonoBehaviour
 	
 	public void HideWindow()
 	{
+		// A sale countdown ends with its window, so it does not hide the window again each second.
+		bCountdown = false;
 		window_background_object.SetActive(false);
         btn_close_object.SetActive(false);
         lbl_title_object.SetActive(false);

@@ -2617,7 +2617,7 @@ public class SlotMachine : MonoBehaviour
 			int type = typeList [i];
 			int tempCount = countList [i];
 
-			if (type == bonus1Index && tempCount >= 3 && obj_bonus1.activeSelf == false) {
+			if (type == bonus1Index && tempCount >= 3 && obj_bonus1.activeSelf == false && bBonus1Hit == false) {
 				//bonus wins!! show the bonus 1 module
 				bBonus1Hit = true;
 				bottom_window_center.SetActive (false);
@@ -3584,8 +3584,8 @@ public class SlotMachine : MonoBehaviour
 				lbl_base_tournament_data.text = sNameOfTurns + ": " + nTournamentTurns;
 			}
 
-			//check the value with whats left in your bankroll, do it after every spin
-			if(money < PayData.betting[0] && bBonusRound == false)
+			//check the value with whats left in your bankroll, do it after every spin, until the tournament is completed
+			if(money < PayData.betting[0] && bBonusRound == false && file.sVar33 == "true")
 			{
 				TournamentCompleted ("TOURNAMENT COMPLETED!\n==============\n\nFunds Depleted\nFINAL SCORE: " + nTotalScoreTournament.ToString ("#,##0"));
 			}
@@ -3718,9 +3718,9 @@ public class SlotMachine : MonoBehaviour
 		form.AddField ("game_name", sGameNameForServer);
 
 		//store players name if is valid data or if overwritten by guest name
-		if ((file.sVar26 != string.Empty)) {
+		if ((file.sVar26 != string.Empty) && (file.sVar26 != null)) {
 			form.AddField ("username", file.sVar26);
-		}else if ((file.sVar32 != string.Empty)) {
+		}else if ((file.sVar32 != string.Empty) && (file.sVar32 != null)) {
 			form.AddField ("username", file.sVar32);
 		}
 
@@ -3759,14 +3759,14 @@ public class SlotMachine : MonoBehaviour
 			if ((file.sVar39 != string.Empty) && (file.sVar39 != null)) {
 				form.AddField ("avatar_id", file.sVar39);
 			} else if ((file.sVar39 == string.Empty) || (file.sVar39 == null)) {
-				form.AddField ("avatar_id", file.sVar39);
+				form.AddField ("avatar_id", string.Empty);
 			}
 
 
 		} else if ((file.sVar32 != string.Empty) && (file.sVar32 != null)) {
 			form.AddField ("username", file.sVar32);
 
-			form.AddField ("avatar_id", file.sVar39);
+			form.AddField ("avatar_id", string.Empty + file.sVar39);
 		} else if ((file.sVar32 == string.Empty) || (file.sVar32 == null)) {
 			form.AddField ("username", "setup_guest");
 

@@ -82,6 +82,11 @@ public class TournamentSystem : MonoBehaviour {
 		bCountdown_3 = false;
 		bCountdown_4 = false;
 		bCountdown_5 = false;
+		nCountdownValueInSeconds_1 = 0;
+		nCountdownValueInSeconds_2 = 0;
+		nCountdownValueInSeconds_3 = 0;
+		nCountdownValueInSeconds_4 = 0;
+		nCountdownValueInSeconds_5 = 0;
 		
 		WWWForm form = new WWWForm();
 		form.AddField("action", "send");
@@ -318,7 +323,9 @@ public class TournamentSystem : MonoBehaviour {
 				char[] SplitChar3 = { '-' };
 				p_EndTime = sEndDateTime.Split(SplitChar3);
 				
-				if (int.Parse(p_EndTime[0]) >= int.Parse(p_StartTime[0]) && int.Parse(p_EndTime[1]) >= int.Parse(p_StartTime[1]) && int.Parse(p_EndTime[2]) >= int.Parse(p_StartTime[2])) {
+				System.DateTime dtEndDate = new System.DateTime(int.Parse(p_EndTime[0]), int.Parse(p_EndTime[1]), int.Parse(p_EndTime[2]));
+				System.DateTime dtStartDate = new System.DateTime(int.Parse(p_StartTime[0]), int.Parse(p_StartTime[1]), int.Parse(p_StartTime[2]));
+				if (dtEndDate >= dtStartDate) {
 				
 					int nServerHour		= int.Parse(p_EndTime[3]);
 					int nServerMinute	= int.Parse(p_EndTime[4]);
@@ -331,6 +338,7 @@ public class TournamentSystem : MonoBehaviour {
 					int nTotalSavedSeconds = (nSavedHour * 60 * 60) + (nSavedMinute * 60) + nSavedSecond;
 					
 					int nSecondDifference = nTotalServerSeconds - nTotalSavedSeconds;
+					nSecondDifference += (dtEndDate - dtStartDate).Days * 24 * 60 * 60;
 					
 					if (nSecondDifference <= 0) {
 						lbl_endsin_1.text = "Awaiting Result";
@@ -398,7 +406,9 @@ public class TournamentSystem : MonoBehaviour {
 				char[] SplitChar3 = { '-' };
 				p_EndTime = sEndDateTime.Split(SplitChar3);
 				
-				if (int.Parse(p_EndTime[0]) >= int.Parse(p_StartTime[0]) && int.Parse(p_EndTime[1]) >= int.Parse(p_StartTime[1]) && int.Parse(p_EndTime[2]) >= int.Parse(p_StartTime[2])) {
+				System.DateTime dtEndDate = new System.DateTime(int.Parse(p_EndTime[0]), int.Parse(p_EndTime[1]), int.Parse(p_EndTime[2]));
+				System.DateTime dtStartDate = new System.DateTime(int.Parse(p_StartTime[0]), int.Parse(p_StartTime[1]), int.Parse(p_StartTime[2]));
+				if (dtEndDate >= dtStartDate) {
 				
 					int nServerHour		= int.Parse(p_EndTime[3]);
 					int nServerMinute	= int.Parse(p_EndTime[4]);
@@ -411,6 +421,7 @@ public class TournamentSystem : MonoBehaviour {
 					int nTotalSavedSeconds = (nSavedHour * 60 * 60) + (nSavedMinute * 60) + nSavedSecond;
 					
 					int nSecondDifference = nTotalServerSeconds - nTotalSavedSeconds;
+					nSecondDifference += (dtEndDate - dtStartDate).Days * 24 * 60 * 60;
 					
 					if (nSecondDifference <= 0) {
 						lbl_endsin_2.text = "Awaiting Result";
@@ -479,7 +490,9 @@ public class TournamentSystem : MonoBehaviour {
 				char[] SplitChar3 = { '-' };
 				p_EndTime = sEndDateTime.Split(SplitChar3);
 				
-				if (int.Parse(p_EndTime[0]) >= int.Parse(p_StartTime[0]) && int.Parse(p_EndTime[1]) >= int.Parse(p_StartTime[1]) && int.Parse(p_EndTime[2]) >= int.Parse(p_StartTime[2])) {
+				System.DateTime dtEndDate = new System.DateTime(int.Parse(p_EndTime[0]), int.Parse(p_EndTime[1]), int.Parse(p_EndTime[2]));
+				System.DateTime dtStartDate = new System.DateTime(int.Parse(p_StartTime[0]), int.Parse(p_StartTime[1]), int.Parse(p_StartTime[2]));
+				if (dtEndDate >= dtStartDate) {
 				
 					int nServerHour		= int.Parse(p_EndTime[3]);
 					int nServerMinute	= int.Parse(p_EndTime[4]);
@@ -492,6 +505,7 @@ public class TournamentSystem : MonoBehaviour {
 					int nTotalSavedSeconds = (nSavedHour * 60 * 60) + (nSavedMinute * 60) + nSavedSecond;
 					
 					int nSecondDifference = nTotalServerSeconds - nTotalSavedSeconds;
+					nSecondDifference += (dtEndDate - dtStartDate).Days * 24 * 60 * 60;
 					
 					if (nSecondDifference <= 0) {
 						lbl_endsin_3.text = "Awaiting Result";
@@ -560,7 +574,9 @@ public class TournamentSystem : MonoBehaviour {
 				char[] SplitChar3 = { '-' };
 				p_EndTime = sEndDateTime.Split(SplitChar3);
 				
-				if (int.Parse(p_EndTime[0]) >= int.Parse(p_StartTime[0]) && int.Parse(p_EndTime[1]) >= int.Parse(p_StartTime[1]) && int.Parse(p_EndTime[2]) >= int.Parse(p_StartTime[2])) {
+				System.DateTime dtEndDate = new System.DateTime(int.Parse(p_EndTime[0]), int.Parse(p_EndTime[1]), int.Parse(p_EndTime[2]));
+				System.DateTime dtStartDate = new System.DateTime(int.Parse(p_StartTime[0]), int.Parse(p_StartTime[1]), int.Parse(p_StartTime[2]));
+				if (dtEndDate >= dtStartDate) {
 				
 					int nServerHour		= int.Parse(p_EndTime[3]);
 					int nServerMinute	= int.Parse(p_EndTime[4]);
@@ -573,6 +589,7 @@ public class TournamentSystem : MonoBehaviour {
 					int nTotalSavedSeconds = (nSavedHour * 60 * 60) + (nSavedMinute * 60) + nSavedSecond;
 					
 					int nSecondDifference = nTotalServerSeconds - nTotalSavedSeconds;
+					nSecondDifference += (dtEndDate - dtStartDate).Days * 24 * 60 * 60;
 					
 					if (nSecondDifference <= 0) {
 						lbl_endsin_4.text = "Awaiting Result";
@@ -641,7 +658,9 @@ public class TournamentSystem : MonoBehaviour {
 				char[] SplitChar3 = { '-' };
 				p_EndTime = sEndDateTime.Split(SplitChar3);
 				
-				if (int.Parse(p_EndTime[0]) >= int.Parse(p_StartTime[0]) && int.Parse(p_EndTime[1]) >= int.Parse(p_StartTime[1]) && int.Parse(p_EndTime[2]) >= int.Parse(p_StartTime[2])) {
+				System.DateTime dtEndDate = new System.DateTime(int.Parse(p_EndTime[0]), int.Parse(p_EndTime[1]), int.Parse(p_EndTime[2]));
+				System.DateTime dtStartDate = new System.DateTime(int.Parse(p_StartTime[0]), int.Parse(p_StartTime[1]), int.Parse(p_StartTime[2]));
+				if (dtEndDate >= dtStartDate) {
 				
 					int nServerHour		= int.Parse(p_EndTime[3]);
 					int nServerMinute	= int.Parse(p_EndTime[4]);
@@ -654,6 +673,7 @@ public class TournamentSystem : MonoBehaviour {
 					int nTotalSavedSeconds = (nSavedHour * 60 * 60) + (nSavedMinute * 60) + nSavedSecond;
 					
 					int nSecondDifference = nTotalServerSeconds - nTotalSavedSeconds;
+					nSecondDifference += (dtEndDate - dtStartDate).Days * 24 * 60 * 60;
 					
 					if (nSecondDifference <= 0) {
 						lbl_endsin_5.text = "Awaiting Result";
@@ -714,7 +734,7 @@ public class TournamentSystem : MonoBehaviour {
     public void btn_enter_tournament_1 ()
     {
 		if (nCountdownValueInSeconds_1 > 300) {
-			string trim_fee = lbl_fee_1.text.Replace(",", string.Empty);
+			string trim_fee = lbl_fee_1.text.Replace(System.Globalization.NumberFormatInfo.CurrentInfo.NumberGroupSeparator, string.Empty);
 			if (main_game_code.file.TotalGold >= int.Parse(trim_fee)) {
 				main_game_code.MinusMoney(int.Parse(trim_fee));
 				
@@ -761,7 +781,7 @@ public class TournamentSystem : MonoBehaviour {
 	public void btn_enter_tournament_2 ()
     {
 		if (nCountdownValueInSeconds_2 > 300) {
-			string trim_fee = lbl_fee_2.text.Replace(",", string.Empty);
+			string trim_fee = lbl_fee_2.text.Replace(System.Globalization.NumberFormatInfo.CurrentInfo.NumberGroupSeparator, string.Empty);
 			if (main_game_code.file.TotalGold >= int.Parse(trim_fee)) {
 				main_game_code.MinusMoney(int.Parse(trim_fee));
 				
@@ -808,7 +828,7 @@ public class TournamentSystem : MonoBehaviour {
 	public void btn_enter_tournament_3 ()
     {
 		if (nCountdownValueInSeconds_3 > 300) {
-			string trim_fee = lbl_fee_3.text.Replace(",", string.Empty);
+			string trim_fee = lbl_fee_3.text.Replace(System.Globalization.NumberFormatInfo.CurrentInfo.NumberGroupSeparator, string.Empty);
 			if (main_game_code.file.TotalGold >= int.Parse(trim_fee)) {
 				main_game_code.MinusMoney(int.Parse(trim_fee));
 				
@@ -855,7 +875,7 @@ public class TournamentSystem : MonoBehaviour {
 	public void btn_enter_tournament_4 ()
     {
 		if (nCountdownValueInSeconds_4 > 300) {
-			string trim_fee = lbl_fee_4.text.Replace(",", string.Empty);
+			string trim_fee = lbl_fee_4.text.Replace(System.Globalization.NumberFormatInfo.CurrentInfo.NumberGroupSeparator, string.Empty);
 			if (main_game_code.file.TotalGold >= int.Parse(trim_fee)) {
 				main_game_code.MinusMoney(int.Parse(trim_fee));
 				
@@ -901,7 +921,7 @@ public class TournamentSystem : MonoBehaviour {
 	public void btn_enter_tournament_5 ()
     {
 		if (nCountdownValueInSeconds_5 > 300) {
-			string trim_fee = lbl_fee_5.text.Replace(",", string.Empty);
+			string trim_fee = lbl_fee_5.text.Replace(System.Globalization.NumberFormatInfo.CurrentInfo.NumberGroupSeparator, string.Empty);
 			if (main_game_code.file.TotalGold >= int.Parse(trim_fee)) {
 				main_game_code.MinusMoney(int.Parse(trim_fee));
 				

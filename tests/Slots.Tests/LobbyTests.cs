@@ -274,6 +274,9 @@ public class LobbyTests
 		window.CreateInterstitial("sale_announce_style", "SALE", "Half price!", "SHOP", "", "", "", 2);
 		Game.Do("wait 3");
 		Assert.Null(Game.Shown("InterstitialSystem/lbl_title"));
+		// The ended countdown shows the lobby no more over the next window.
+		Game.Do("click LobbySystem btn_open_giftsystem", "wait 2");
+		Assert.False(Game.Script<LobbySystem>().gameObject.activeSelf);
 	}
 
 	[Fact]

@@ -1,4 +1,6 @@
 using System;
+using System.Globalization;
+using System.IO;
 using System.Linq;
 using UnityEngine;
 using Xunit;
@@ -108,7 +110,19 @@ public class TournamentTests
 		Assert.Equal("Menu", Engine.sceneName);
 		Assert.Equal(10000, file.TotalGold);
 
-		Game.Do("click ContinueMode btn_continue_click", "click LobbySystem btn_open_tournaments", "wait 1", "click TournamentSystem btn_enter_tournament_1", "wait 1");
+		// Where the fee shows as "1.000", it is read as 1,000 all the same.
+		CultureInfo culture = CultureInfo.CurrentCulture;
+		CultureInfo.CurrentCulture = new CultureInfo("de-DE");
+		try
+		{
+			Game.Do("click ContinueMode btn_continue_click", "click LobbySystem btn_open_tournaments", "wait 1");
+			Assert.Equal("1.000", Game.Shown("TournamentSystem/lbl_fee_1"));
+			Game.Do("click TournamentSystem btn_enter_tournament_1", "wait 1");
+		}
+		finally
+		{
+			CultureInfo.CurrentCulture = culture;
+		}
 		Assert.Equal("level1", Engine.sceneName);
 		file = Game.Script<FileIO>();
 		file.LoadGameData();
@@ -188,6 +202,11 @@ public class TournamentTests
 		slot.SetMoney(PayData.betting[0] - 1);
 		Game.Do("wait 0.1");
 		AssertCompleted(slot, "Funds");
+		// Once: the frames after it write the save no more.
+		string sSave = Path.Combine(Game.DataPath, "playerInfo.dat");
+		DateTime dtWritten = File.GetLastWriteTimeUtc(sSave);
+		Game.Do("wait 0.1");
+		Assert.Equal(dtWritten, File.GetLastWriteTimeUtc(sSave));
 	}
 
 	static void AssertCompleted(SlotMachine slot, string sDepleted)
