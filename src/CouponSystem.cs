@@ -350,7 +350,7 @@ public class CouponSystem : MonoBehaviour
 				{
 					main_game_code.file.PlayerRank = int.Parse(couponamount);
 					main_game_code.file.nCurrentLevelPoints = 0;
-					main_game_code.file.nPointsRequiredForNextLevel = (int)(((main_game_code.file.PlayerRank+1)*360)*(((float)main_game_code.file.PlayerRank+1f)/((float)4f)));
+					main_game_code.file.nPointsRequiredForNextLevel = (int)(((main_game_code.file.PlayerRank+1)*360)*(((float)main_game_code.file.PlayerRank+1f)/4f));
 					main_game_code.prg_nRank.value = (float)main_game_code.file.nCurrentLevelPoints / (float)main_game_code.file.nPointsRequiredForNextLevel;
 					int nPointsLeftToNextLevel = main_game_code.file.nPointsRequiredForNextLevel-main_game_code.file.nCurrentLevelPoints;
 					main_game_code.lbl_nRankMessage.text = main_game_code.file.nCurrentLevelPoints+" / "+nPointsLeftToNextLevel;

@@ -54,8 +54,7 @@ public class MessageBoxSystem : MonoBehaviour {
 			if (main_script[nScriptPositionID].sSpeakerVoiceFile!=null)
 			{
 				audio_messagebox.Stop();
-				var voicefile = main_script[nScriptPositionID].sSpeakerVoiceFile as AudioClip;
-				audio_messagebox.clip = voicefile;
+				audio_messagebox.clip = main_script[nScriptPositionID].sSpeakerVoiceFile;
 				audio_messagebox.loop = false;
 				audio_messagebox.pitch = 1;
 				audio_messagebox.volume = 1;

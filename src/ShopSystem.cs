@@ -1054,7 +1054,7 @@ public class ShopSystem : MonoBehaviour {
 							
 							main_game_code.file.nCurrentLevelPoints = 0;
 							
-							main_game_code.file.nPointsRequiredForNextLevel = (int)((main_game_code.file.PlayerRank + 1) * 360 * (((float)main_game_code.file.PlayerRank + 1f) / ((float)4f)));
+							main_game_code.file.nPointsRequiredForNextLevel = (int)((main_game_code.file.PlayerRank + 1) * 360 * (((float)main_game_code.file.PlayerRank + 1f) / 4f));
 							
 							main_game_code.prg_nRank.value = ((float)(main_game_code.file.nCurrentLevelPoints)/((float)(main_game_code.file.nPointsRequiredForNextLevel)));
 							

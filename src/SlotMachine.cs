@@ -1027,63 +1027,63 @@ public class SlotMachine : MonoBehaviour
 
 		if (file.TotalGameOpens < 5) {
 //			override because first 5 times the game is opened will have a static number, so SetThreshold
-			fSlotThreshold = (float)((float)25 / (float)100);
+			fSlotThreshold = (float)25 / (float)100;
 		} else {
 			if (System.DateTime.Now.DayOfWeek == System.DayOfWeek.Sunday) {
 				int nRandomThresholdProgression = UnityEngine.Random.Range (1, 100);
 				if (nRandomThresholdProgression >= 10) {
-					fSlotThreshold = (float)((float)10 / (float)100);
+					fSlotThreshold = (float)10 / (float)100;
 				} else {
 					int nRandomThreshold = UnityEngine.Random.Range (5, 30);
-					fSlotThreshold = (float)((float)nRandomThreshold / (float)100);
+					fSlotThreshold = (float)nRandomThreshold / (float)100;
 				}
 			} else if (System.DateTime.Now.DayOfWeek == System.DayOfWeek.Monday) {
 				int nRandomThresholdProgression = UnityEngine.Random.Range (1, 100);
 				if (nRandomThresholdProgression >= 10) {
-					fSlotThreshold = (float)((float)10 / (float)100);
+					fSlotThreshold = (float)10 / (float)100;
 				} else {
 					int nRandomThreshold = UnityEngine.Random.Range (5, 30);
-					fSlotThreshold = (float)((float)nRandomThreshold / (float)100);
+					fSlotThreshold = (float)nRandomThreshold / (float)100;
 				}
 			} else if (System.DateTime.Now.DayOfWeek == System.DayOfWeek.Tuesday) {
 				int nRandomThresholdProgression = UnityEngine.Random.Range (1, 100);
 				if (nRandomThresholdProgression >= 10) {
-					fSlotThreshold = (float)((float)25 / (float)100);
+					fSlotThreshold = (float)25 / (float)100;
 				} else {
 					int nRandomThreshold = UnityEngine.Random.Range (5, 30);
-					fSlotThreshold = (float)((float)nRandomThreshold / (float)100);
+					fSlotThreshold = (float)nRandomThreshold / (float)100;
 				}
 			} else if (System.DateTime.Now.DayOfWeek == System.DayOfWeek.Wednesday) {
 				int nRandomThresholdProgression = UnityEngine.Random.Range (1, 100);
 				if (nRandomThresholdProgression >= 10) {
-					fSlotThreshold = (float)((float)20 / (float)100);
+					fSlotThreshold = (float)20 / (float)100;
 				} else {
 					int nRandomThreshold = UnityEngine.Random.Range (5, 30);
-					fSlotThreshold = (float)((float)nRandomThreshold / (float)100);
+					fSlotThreshold = (float)nRandomThreshold / (float)100;
 				}
 			} else if (System.DateTime.Now.DayOfWeek == System.DayOfWeek.Thursday) {
 				int nRandomThresholdProgression = UnityEngine.Random.Range (1, 100);
 				if (nRandomThresholdProgression >= 10) {
-					fSlotThreshold = (float)((float)24 / (float)100);
+					fSlotThreshold = (float)24 / (float)100;
 				} else {
 					int nRandomThreshold = UnityEngine.Random.Range (5, 30);
-					fSlotThreshold = (float)((float)nRandomThreshold / (float)100);
+					fSlotThreshold = (float)nRandomThreshold / (float)100;
 				}
 			} else if (System.DateTime.Now.DayOfWeek == System.DayOfWeek.Friday) {
 				int nRandomThresholdProgression = UnityEngine.Random.Range (1, 100);
 				if (nRandomThresholdProgression >= 10) {
-					fSlotThreshold = (float) ((float)25 / (float)100);
+					fSlotThreshold = (float)25 / (float)100;
 				} else {
 					int nRandomThreshold = UnityEngine.Random.Range (5, 30);
-					fSlotThreshold = (float)((float)nRandomThreshold / (float)100);
+					fSlotThreshold = (float)nRandomThreshold / (float)100;
 				}
 			} else if (System.DateTime.Now.DayOfWeek == System.DayOfWeek.Saturday) {
 				int nRandomThresholdProgression = UnityEngine.Random.Range (1, 100);
 				if (nRandomThresholdProgression >= 10) {
-					fSlotThreshold = (float)((float)25 / (float)100);
+					fSlotThreshold = (float)25 / (float)100;
 				} else {
 					int nRandomThreshold = UnityEngine.Random.Range (5, 30);
-					fSlotThreshold = (float)((float)nRandomThreshold / (float)100);
+					fSlotThreshold = (float)nRandomThreshold / (float)100;
 				}
 			}
 		}
@@ -1375,7 +1375,7 @@ public class SlotMachine : MonoBehaviour
 			obj_bgmusic.clip = clipSFXJazzBand;
 			obj_bgmusic.loop = true;
 			obj_bgmusic.pitch = 1f;
-			obj_bgmusic.volume = (float)(5f/10);
+			obj_bgmusic.volume = 5f/10;
 			obj_bgmusic.Play();
 
 			//			load the file
@@ -1465,7 +1465,7 @@ public class SlotMachine : MonoBehaviour
 				if (file.PlayerRank == 0) {
 					file.nPointsRequiredForNextLevel = (360);
 				} else {
-					file.nPointsRequiredForNextLevel = (int)((((file.PlayerRank + 1) * 360))*(((float)file.PlayerRank + 1f)/((float)4f)));
+					file.nPointsRequiredForNextLevel = (int)((((file.PlayerRank + 1) * 360))*(((float)file.PlayerRank + 1f)/4f));
 				}
 				file.SaveGameData();
 			}
@@ -2012,7 +2012,7 @@ public class SlotMachine : MonoBehaviour
 			if (file.PlayerRank == 0) {
 				file.nPointsRequiredForNextLevel = (360);
 			} else {
-				file.nPointsRequiredForNextLevel = (int)((((file.PlayerRank + 1) * 360))*(((float)file.PlayerRank + 1f)/((float)4f)));
+				file.nPointsRequiredForNextLevel = (int)((((file.PlayerRank + 1) * 360))*(((float)file.PlayerRank + 1f)/4f));
 			}
 			file.SaveGameData();
 		}
@@ -2195,7 +2195,7 @@ public class SlotMachine : MonoBehaviour
 		nBaseXCounter = 0;
 		nTotalSlotBarrelsStopped = 0;
 
-		int nGenRandomThresholdMessage = (int)UnityEngine.Random.Range (0, 10);
+		int nGenRandomThresholdMessage = UnityEngine.Random.Range (0, 10);
 		//alert messagebox
 		if (bBonusRound == false) {
 			if (bTournamentMode == false) {
@@ -2579,7 +2579,7 @@ public class SlotMachine : MonoBehaviour
 					btn_autospin_false.SetActive (true);
 				}
 				//it was a win here, award the win amount x 2 for bonus round
-				nTotalGoldBonusRound = nTotalGoldBonusRound + ((int)(totalScore * bet));
+				nTotalGoldBonusRound = nTotalGoldBonusRound + (totalScore * bet);
 				lbl_messagebox.text = "YOU WON " + (nTotalGoldBonusRound/2).ToString ("#,##0") + " x 2 = " + nTotalGoldBonusRound.ToString ("#,##0") + " IN BONUS! LUCKY STREAK!";
 
 				obj_bigwincounterbonus.SetActive (true);
@@ -3210,7 +3210,7 @@ public class SlotMachine : MonoBehaviour
 			StartCoroutine(DelayAction(0.1f, () => {
 				//gold reward for bonus round currency
 				if ((bBonusRound == true) && (totalFreeSpins > 0)) {
-					nTotalGoldBonusRound = nTotalGoldBonusRound + ((int)(totalScore * bet));
+					nTotalGoldBonusRound = nTotalGoldBonusRound + (totalScore * bet);
 				}
 
 				cashSound.Play();
@@ -3425,7 +3425,7 @@ public class SlotMachine : MonoBehaviour
 					file.nCurrentLevelPoints = 0;
 
 					//
-					file.nPointsRequiredForNextLevel = (int)((((file.PlayerRank + 1) * 360))*(((float)file.PlayerRank + 1f)/((float)4f)));
+					file.nPointsRequiredForNextLevel = (int)((((file.PlayerRank + 1) * 360))*(((float)file.PlayerRank + 1f)/4f));
 
 					//player has ranked up, increase the bet
 					betIndex = (betIndex + 1) % PayData.betting.Length;
@@ -3475,7 +3475,7 @@ public class SlotMachine : MonoBehaviour
 					obj_bgmusic.volume = 0.25f;
 
 					//update next rank bonus parameter
-					lbl_rankincrease_gold.text = string.Empty + ((int)(file.PlayerRank * nRankBonusMultiplier)).ToString("#,##0");
+					lbl_rankincrease_gold.text = string.Empty + (file.PlayerRank * nRankBonusMultiplier).ToString("#,##0");
 
 					//update rank status on current level
 					lbl_rankincrease_amount.text = string.Empty + file.PlayerRank;
@@ -3627,7 +3627,7 @@ public class SlotMachine : MonoBehaviour
 			float Z_POS_LEFT_BACKDROP = -2.5f;
 			float fDividerForTransferWall = 0.5f;
 			
-			nDivisor = (float) (((scrollview_levels.transform.position.x * -4f) / Z_POS_LEFT_BACKDROP));
+			nDivisor = ((scrollview_levels.transform.position.x * -4f) / Z_POS_LEFT_BACKDROP);
 			
 			if (nDivisor > 10f) {
 				nDivisor = 10f;

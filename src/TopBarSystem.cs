@@ -62,7 +62,7 @@ public class TopBarSystem : MonoBehaviour
             {
                 // The float form that SlotMachine.Spin uses: rank 1 gives 2 * 360 * 0.5 = 360; rank 2
                 // gives 3 * 360 * 0.75 = 810; rank 3 gives 4 * 360 * 1 = 1440.
-                file.nPointsRequiredForNextLevel = (int)((file.PlayerRank + 1) * 360 * (((float)file.PlayerRank + 1f) / ((float)4f)));
+                file.nPointsRequiredForNextLevel = (int)((file.PlayerRank + 1) * 360 * (((float)file.PlayerRank + 1f) / 4f));
             }
             // Saved so the derived requirement is reused on the next start.
             file.SaveGameData();
