@@ -1389,7 +1389,6 @@ public class FileIO : MonoBehaviour
             HighestLostInARow = PlayerPrefs.GetInt("HighestLostInARow");
             PlayerRank = PlayerPrefs.GetInt("PlayerRank");
             LastQuestUnlocked = PlayerPrefs.GetInt("LastQuestUnlocked");
-            PlayerRank = PlayerPrefs.GetInt("PlayerRank");
             nTotalFacebookSharesToday = PlayerPrefs.GetInt("nTotalFacebookSharesToday");
             nTotalBonusGoldEarnedLifetime = PlayerPrefs.GetInt("nTotalBonusGoldEarnedLifetime");
 

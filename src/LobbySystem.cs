@@ -299,10 +299,8 @@ public class LobbySystem : MonoBehaviour {
 				//the previous save data with the newly saved level data. index + 1 and record return to "0" with current data order
 				if(user_level_list.Length > In_sLevelData.Length/4) //levels have increased, because data is 4 bits per, item
 				{
-					string sLDT1 = sLevelData;
-					string sLDT2 = sLDT1;
-					string sLOD1 = file.sVar51;
-					string sLOD2 = sLOD1;
+					string sLDT2 = sLevelData;
+					string sLOD2 = file.sVar51;
 					int nOriginalSize = In_sLevelData.Length/4;
 					int nChangedSize = user_level_list.Length;
 					int nIncrease = nChangedSize - nOriginalSize;

@@ -733,7 +733,6 @@ public class ShopSystem : MonoBehaviour {
 
                 if (msg != string.Empty && Answ.Length > 1)
                 {
-                string sMessage = Answ[0];
 
                 n = 1;
                 if (int.Parse(Answ[n]) <= 0) { Answ[n] = "1"; }

@@ -564,7 +564,6 @@ public class ShopSystemNew : MonoBehaviour
 
                 if (message != string.Empty && InMessage.Length > 1)
                 {
-                    string message1 = InMessage[0];
 
                     i = 1;
                     // defend against a server return value of 0 or below

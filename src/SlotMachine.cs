@@ -1471,7 +1471,6 @@ public class SlotMachine : MonoBehaviour
 			}
 
 			prg_nRank.value = ((float)file.nCurrentLevelPoints / (float)file.nPointsRequiredForNextLevel);
-			int nGoldNeeded = file.nPointsRequiredForNextLevel - file.nCurrentLevelPoints;
 			lbl_nRankMessage.text = file.nCurrentLevelPoints + " / " + file.nPointsRequiredForNextLevel;
 			lbl_nRank.text = string.Empty + file.PlayerRank;
 			//
@@ -2018,7 +2017,6 @@ public class SlotMachine : MonoBehaviour
 		}
 		//
 		prg_nRank.value = ((float)file.nCurrentLevelPoints / (float)file.nPointsRequiredForNextLevel);
-		int nGoldNeeded = file.nPointsRequiredForNextLevel - file.nCurrentLevelPoints;
 		lbl_nRankMessage.text = file.nCurrentLevelPoints + " / " + file.nPointsRequiredForNextLevel;
 		lbl_nRank.text = string.Empty + file.PlayerRank;
 
@@ -3172,8 +3170,6 @@ public class SlotMachine : MonoBehaviour
 					isAuto = false;
 					btn_autospin_false.SetActive (false);
 					btn_autospin_true.SetActive (false);
-					btn_autospin_true.SetActive (false);
-					btn_autospin_false.SetActive (false);
 
 					obj_sfx_bonus.clip = sound_scatter_success_sound;
 					obj_sfx_bonus.Stop ();
@@ -3486,7 +3482,6 @@ public class SlotMachine : MonoBehaviour
 
 				//update status of player, where they are on the scale and what needed to rank up
 				prg_nRank.value = ((float)file.nCurrentLevelPoints / (float)file.nPointsRequiredForNextLevel);
-				int nGoldNeeded = file.nPointsRequiredForNextLevel - file.nCurrentLevelPoints;
 				lbl_nRankMessage.text = file.nCurrentLevelPoints + " / " + file.nPointsRequiredForNextLevel;
 				lbl_nRank.text = string.Empty + file.PlayerRank;
 
@@ -3625,7 +3620,6 @@ public class SlotMachine : MonoBehaviour
 			float Y_POS_BACKDROP = 0.93f;
 			float Z_POS_BACKDROP = -1.8f;
 			float Z_POS_LEFT_BACKDROP = -2.5f;
-			float fDividerForTransferWall = 0.5f;
 			
 			nDivisor = ((scrollview_levels.transform.position.x * -4f) / Z_POS_LEFT_BACKDROP);
 			
