@@ -392,7 +392,7 @@ public class LobbySystem : MonoBehaviour {
 							string sIndex 				= In_sLevelData1[(i*nDataSegments)];
 							string sIsLocked 			= In_sLevelData1[(i*nDataSegments)+1];
 							string sLevelToLoad 		= In_sLevelData1[(i*nDataSegments)+2];
-							int sLevelRankToUnlock 		= user_level_list[i].nRankToUnlock;
+							int nLevelRankToUnlock 		= user_level_list[i].nRankToUnlock;
 							
 							//first get the index that the data is meant for. Then retrieve the sIsLocked data
 							if(int.Parse(sIndex) == i)
@@ -403,7 +403,7 @@ public class LobbySystem : MonoBehaviour {
 								if(sIsLocked == "LOCKED")
 								{
 									//unlock if greater than or equal to the amount
-									if(nPlayerRank >= sLevelRankToUnlock)
+									if(nPlayerRank >= nLevelRankToUnlock)
 									{
 										//open
 										user_level_list[i].obj_lock_object.SetActive(false);
@@ -424,7 +424,7 @@ public class LobbySystem : MonoBehaviour {
 										//Locked still
 										user_level_list[i].obj_lock_object.SetActive(true);
 										user_level_list[i].bLocked = true;
-										user_level_list[i].lbl_rankmessage.text = "RANK " + sLevelRankToUnlock;
+										user_level_list[i].lbl_rankmessage.text = "RANK " + nLevelRankToUnlock;
 									}
 								}
 								else if(sIsLocked == "UNLOCKED")
@@ -851,7 +851,7 @@ public class LobbySystem : MonoBehaviour {
 					string sIsLocked 			= In_sLevelData[(i*nDataSegments)+1];
 					string sLevelToLoad 		= In_sLevelData[(i*nDataSegments)+2];
 					string sOldRankToUnlock 	= In_sLevelData[(i*nDataSegments)+3];
-					int sLevelRankToUnlock 		= user_level_list[i].nRankToUnlock;
+					int nLevelRankToUnlock 		= user_level_list[i].nRankToUnlock;
 
 					//first get the index that the data is meant for. Then retrieve the sIsLocked data
 					if(int.Parse(sIndex) == i)
@@ -862,7 +862,7 @@ public class LobbySystem : MonoBehaviour {
 						if(sIsLocked == "LOCKED")
 						{
 							//unlock if greater than or equal to the amount
-							if(nPlayerRank >= sLevelRankToUnlock)
+							if(nPlayerRank >= nLevelRankToUnlock)
 							{
 								//open
 								user_level_list[i].obj_lock_object.SetActive(false);
@@ -875,7 +875,7 @@ public class LobbySystem : MonoBehaviour {
 								//Locked still
 								user_level_list[i].obj_lock_object.SetActive(true);
 								user_level_list[i].bLocked = true;
-								user_level_list[i].lbl_rankmessage.text = "RANK " + sLevelRankToUnlock;
+								user_level_list[i].lbl_rankmessage.text = "RANK " + nLevelRankToUnlock;
 							}
 						}
 						else if(sIsLocked == "UNLOCKED")

@@ -94,8 +94,8 @@ public class ShopSystemNew : MonoBehaviour
 
                 if (random2 <= 2)
                 {
-                    AudioClip sndcliphurry = (AudioClip)Resources.Load("Audio/SlotBop/CantFindBetterPricesAnywhere");
-                    obj_audio_on_start.clip = sndcliphurry;
+                    AudioClip sndclipvoice = (AudioClip)Resources.Load("Audio/SlotBop/CantFindBetterPricesAnywhere");
+                    obj_audio_on_start.clip = sndclipvoice;
                     obj_audio_on_start.loop = false;
                     obj_audio_on_start.pitch = 1.0f;
                     obj_audio_on_start.volume = 1.0f;
@@ -103,8 +103,8 @@ public class ShopSystemNew : MonoBehaviour
                 }
                 else if (random2 == 3)
                 {
-                    AudioClip sndcliphurry = (AudioClip)Resources.Load("Audio/SlotBop/IveGotTheSelectionYouveBeenLookingFor");
-                    obj_audio_on_start.clip = sndcliphurry;
+                    AudioClip sndclipvoice = (AudioClip)Resources.Load("Audio/SlotBop/IveGotTheSelectionYouveBeenLookingFor");
+                    obj_audio_on_start.clip = sndclipvoice;
                     obj_audio_on_start.loop = false;
                     obj_audio_on_start.pitch = 1.0f;
                     obj_audio_on_start.volume = 1.0f;
@@ -112,8 +112,8 @@ public class ShopSystemNew : MonoBehaviour
                 }
                 else if (random2 >= 4)
                 {
-                    AudioClip sndcliphurry = (AudioClip)Resources.Load("Audio/SlotBop/YouNameItIveGotIt");
-                    obj_audio_on_start.clip = sndcliphurry;
+                    AudioClip sndclipvoice = (AudioClip)Resources.Load("Audio/SlotBop/YouNameItIveGotIt");
+                    obj_audio_on_start.clip = sndclipvoice;
                     obj_audio_on_start.loop = false;
                     obj_audio_on_start.pitch = 1.0f;
                     obj_audio_on_start.volume = 1.0f;
@@ -248,8 +248,8 @@ public class ShopSystemNew : MonoBehaviour
             obj_sfx3.volume = 1.0f;
             obj_sfx3.Play();
 
-            AudioClip sndcliphurry = (AudioClip)Resources.Load("Audio/SlotBop/HereYouGo");
-            obj_audio_on_start.clip = sndcliphurry;
+            AudioClip sndclipvoice = (AudioClip)Resources.Load("Audio/SlotBop/HereYouGo");
+            obj_audio_on_start.clip = sndclipvoice;
             obj_audio_on_start.loop = false;
             obj_audio_on_start.pitch = 1.0f;
             obj_audio_on_start.volume = 1.0f;
@@ -257,10 +257,10 @@ public class ShopSystemNew : MonoBehaviour
 
             //the booster times the base gold of the slot
             int value = 0;
-            int product_quantity = int.Parse(gold_1_booster.text);
-            int final_gem_quantity = gold_1_basegold_int;
+            int booster = int.Parse(gold_1_booster.text);
+            int base_gold = gold_1_basegold_int;
 
-            value = product_quantity * final_gem_quantity;
+            value = booster * base_gold;
 
             main_game_code.PlusMoney(value);
 
@@ -278,8 +278,8 @@ public class ShopSystemNew : MonoBehaviour
             obj_sfx3.volume = 1.0f;
             obj_sfx3.Play();
 
-            AudioClip sndcliphurry = (AudioClip)Resources.Load("Audio/SlotBop/HereYouGo");
-            obj_audio_on_start.clip = sndcliphurry;
+            AudioClip sndclipvoice = (AudioClip)Resources.Load("Audio/SlotBop/HereYouGo");
+            obj_audio_on_start.clip = sndclipvoice;
             obj_audio_on_start.loop = false;
             obj_audio_on_start.pitch = 1.0f;
             obj_audio_on_start.volume = 1.0f;
@@ -287,10 +287,10 @@ public class ShopSystemNew : MonoBehaviour
 
             //the booster times the base gold of the slot
             int value = 0;
-            int product_quantity = int.Parse(gold_2_booster.text);
-            int final_gem_quantity = gold_2_basegold_int;
+            int booster = int.Parse(gold_2_booster.text);
+            int base_gold = gold_2_basegold_int;
 
-            value = product_quantity * final_gem_quantity;
+            value = booster * base_gold;
 
             main_game_code.PlusMoney(value);
 
@@ -308,8 +308,8 @@ public class ShopSystemNew : MonoBehaviour
             obj_sfx3.volume = 1.0f;
             obj_sfx3.Play();
 
-            AudioClip sndcliphurry = (AudioClip)Resources.Load("Audio/SlotBop/HereYouGo");
-            obj_audio_on_start.clip = sndcliphurry;
+            AudioClip sndclipvoice = (AudioClip)Resources.Load("Audio/SlotBop/HereYouGo");
+            obj_audio_on_start.clip = sndclipvoice;
             obj_audio_on_start.loop = false;
             obj_audio_on_start.pitch = 1.0f;
             obj_audio_on_start.volume = 1.0f;
@@ -317,10 +317,10 @@ public class ShopSystemNew : MonoBehaviour
 
             //the booster times the base gold of the slot
             int value = 0;
-            int product_quantity = int.Parse(gold_3_booster.text);
-            int final_gem_quantity = gold_3_basegold_int;
+            int booster = int.Parse(gold_3_booster.text);
+            int base_gold = gold_3_basegold_int;
 
-            value = product_quantity * final_gem_quantity;
+            value = booster * base_gold;
 
             main_game_code.PlusMoney(value);
         }
@@ -336,8 +336,8 @@ public class ShopSystemNew : MonoBehaviour
             obj_sfx3.volume = 1.0f;
             obj_sfx3.Play();
 
-            AudioClip sndcliphurry = (AudioClip)Resources.Load("Audio/SlotBop/HereYouGo");
-            obj_audio_on_start.clip = sndcliphurry;
+            AudioClip sndclipvoice = (AudioClip)Resources.Load("Audio/SlotBop/HereYouGo");
+            obj_audio_on_start.clip = sndclipvoice;
             obj_audio_on_start.loop = false;
             obj_audio_on_start.pitch = 1.0f;
             obj_audio_on_start.volume = 1.0f;
@@ -345,10 +345,10 @@ public class ShopSystemNew : MonoBehaviour
 
             //the booster times the base gold of the slot
             int value = 0;
-            int product_quantity = int.Parse(gold_4_booster.text);
-            int final_gem_quantity = gold_4_basegold_int;
+            int booster = int.Parse(gold_4_booster.text);
+            int base_gold = gold_4_basegold_int;
 
-            value = product_quantity * final_gem_quantity;
+            value = booster * base_gold;
 
             main_game_code.PlusMoney(value);
         }
@@ -367,8 +367,8 @@ public class ShopSystemNew : MonoBehaviour
             obj_sfx3.volume = 1.0f;
             obj_sfx3.Play();
 
-            AudioClip sndcliphurry = (AudioClip)Resources.Load("Audio/SlotBop/HereYouGo");
-            obj_audio_on_start.clip = sndcliphurry;
+            AudioClip sndclipvoice = (AudioClip)Resources.Load("Audio/SlotBop/HereYouGo");
+            obj_audio_on_start.clip = sndclipvoice;
             obj_audio_on_start.loop = false;
             obj_audio_on_start.pitch = 1.0f;
             obj_audio_on_start.volume = 1.0f;
@@ -396,8 +396,8 @@ public class ShopSystemNew : MonoBehaviour
             obj_sfx3.volume = 1.0f;
             obj_sfx3.Play();
 
-            AudioClip sndcliphurry = (AudioClip)Resources.Load("Audio/SlotBop/HereYouGo");
-            obj_audio_on_start.clip = sndcliphurry;
+            AudioClip sndclipvoice = (AudioClip)Resources.Load("Audio/SlotBop/HereYouGo");
+            obj_audio_on_start.clip = sndclipvoice;
             obj_audio_on_start.loop = false;
             obj_audio_on_start.pitch = 1.0f;
             obj_audio_on_start.volume = 1.0f;
@@ -405,10 +405,10 @@ public class ShopSystemNew : MonoBehaviour
 
             //the booster times the base gold of the slot
             int value = 0;
-            int product_quantity = int.Parse(gold_5_booster.text);
-            int final_gem_quantity = gold_5_basegold_int;
+            int booster = int.Parse(gold_5_booster.text);
+            int base_gold = gold_5_basegold_int;
 
-            value = product_quantity * final_gem_quantity;
+            value = booster * base_gold;
 
             main_game_code.PlusMoney(value);
         }
@@ -423,8 +423,8 @@ public class ShopSystemNew : MonoBehaviour
             obj_sfx3.volume = 1.0f;
             obj_sfx3.Play();
 
-            AudioClip sndcliphurry = (AudioClip)Resources.Load("Audio/SlotBop/HereYouGo");
-            obj_audio_on_start.clip = sndcliphurry;
+            AudioClip sndclipvoice = (AudioClip)Resources.Load("Audio/SlotBop/HereYouGo");
+            obj_audio_on_start.clip = sndclipvoice;
             obj_audio_on_start.loop = false;
             obj_audio_on_start.pitch = 1.0f;
             obj_audio_on_start.volume = 1.0f;
@@ -432,10 +432,10 @@ public class ShopSystemNew : MonoBehaviour
 
             //the booster times the base gold of the slot
             int value = 0;
-            int product_quantity = int.Parse(gold_6_booster.text);
-            int final_gem_quantity = gold_6_basegold_int;
+            int booster = int.Parse(gold_6_booster.text);
+            int base_gold = gold_6_basegold_int;
 
-            value = product_quantity * final_gem_quantity;
+            value = booster * base_gold;
 
             main_game_code.PlusMoney(value);
 
@@ -451,18 +451,18 @@ public class ShopSystemNew : MonoBehaviour
             obj_sfx3.volume = 1.0f;
             obj_sfx3.Play();
 
-            AudioClip sndcliphurry = (AudioClip)Resources.Load("Audio/SlotBop/HereYouGo");
-            obj_audio_on_start.clip = sndcliphurry;
+            AudioClip sndclipvoice = (AudioClip)Resources.Load("Audio/SlotBop/HereYouGo");
+            obj_audio_on_start.clip = sndclipvoice;
             obj_audio_on_start.loop = false;
             obj_audio_on_start.pitch = 1.0f;
             obj_audio_on_start.volume = 1.0f;
             obj_audio_on_start.Play();
 
             int value = 0;
-            int product_quantity = 1;
-            int final_gem_quantity = 6000;
+            int booster = 1;
+            int base_gold = 6000;
 
-            value = product_quantity * final_gem_quantity;
+            value = booster * base_gold;
 
             main_game_code.PlusMoney(value);
 
@@ -478,8 +478,8 @@ public class ShopSystemNew : MonoBehaviour
             obj_sfx3.volume = 1.0f;
             obj_sfx3.Play();
 
-            AudioClip sndcliphurry = (AudioClip)Resources.Load("Audio/SlotBop/HereYouGo");
-            obj_audio_on_start.clip = sndcliphurry;
+            AudioClip sndclipvoice = (AudioClip)Resources.Load("Audio/SlotBop/HereYouGo");
+            obj_audio_on_start.clip = sndclipvoice;
             obj_audio_on_start.loop = false;
             obj_audio_on_start.pitch = 1.0f;
             obj_audio_on_start.volume = 1.0f;
@@ -795,8 +795,8 @@ public class ShopSystemNew : MonoBehaviour
         obj_sfx3.volume = 1.0f;
         obj_sfx3.Play();
 
-        AudioClip sndcliphurry = (AudioClip)Resources.Load("Audio/SlotBop/HereYouGo");
-        obj_audio_on_start.clip = sndcliphurry;
+        AudioClip sndclipvoice = (AudioClip)Resources.Load("Audio/SlotBop/HereYouGo");
+        obj_audio_on_start.clip = sndclipvoice;
         obj_audio_on_start.loop = false;
         obj_audio_on_start.pitch = 1.0f;
         obj_audio_on_start.volume = 1.0f;

@@ -6,11 +6,11 @@ using UnityEngine;
 public class neon_flasher : MonoBehaviour {
 	public UITexture neon_flasher_texture;
 	int nIncrement;
-	bool nReverse;
+	bool bReverse;
 	float fAmount;
 	// Use this for initialization
 	void Start () {
-		nReverse = false;
+		bReverse = false;
 		nIncrement = 3;
 		fAmount = 100;
 	}
@@ -21,17 +21,17 @@ public class neon_flasher : MonoBehaviour {
 		// The limits overshoot by one step, for example 250 rising to 253 before reversing.
 		if(fAmount >= 250)
 		{
-			nReverse = true;
+			bReverse = true;
 		}
 		else if(fAmount <= 100)
 		{
-			nReverse = false;
+			bReverse = false;
 		}
-		if(!nReverse)
+		if(!bReverse)
 		{
 			nIncrement = 3;
 		}
-		else if(nReverse)
+		else if(bReverse)
 		{
 			nIncrement = -3;
 		}
