@@ -97,7 +97,7 @@ public class FileIO : MonoBehaviour
     public string sQuestIcon10;
 
     /// <summary>
-    /// Five announcement slots. Each slot has an ID, text, link, priority and a date field at 97,
+    /// Five announcement slots. Each slot has an ID, text, link, priority and a date field,
     /// all kept as strings.
     /// </summary>
     public string sAnnouncementID_1;

@@ -171,7 +171,7 @@ public class LobbySystem : MonoBehaviour {
 			if(sPreviousDayDate == string.Empty || sPreviousDayDate == null)
 			{
 				//Day of the month
-				///ARMIES OF NUMBERS ADDITION
+				//ARMIES OF NUMBERS ADDITION
 				//data not existing, update both dates with the current date, dont do the gift system
 				main_game_code.file.LoadGameData();
 				main_game_code.file.sVar25 = sCurrentDayDate;

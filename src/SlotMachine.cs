@@ -119,7 +119,7 @@ public class SlotMachine : MonoBehaviour
 	public GameObject payline_num24;
 	public GameObject payline_num25;
 
-	//doHighlight lines
+	//lines
 	public GameObject line_02;
 	public GameObject line_02_R2;
 	public GameObject line_02_D2;
@@ -314,7 +314,7 @@ public class SlotMachine : MonoBehaviour
 	public GameObject upgrade_fx;
 
 	//ranks for player and gold amounts
-	//doHighlight ranks and bet increase levels
+	//ranks and bet increase levels
 	public int nTotalRanks;
 	public int nRankBonusMultiplier;
 	public int nRank_1;
@@ -349,7 +349,7 @@ public class SlotMachine : MonoBehaviour
 	public UILabel lbl_rankincrease_gold;
 	public UILabel lbl_rankincrease_amount;
 
-	//doHighlight alert counters
+	//alert counters
 	public int nTotalSlotBarrelsStopped;
 	public int nBaseXCounter;
 	public int nTotalScatterFound;
@@ -1026,7 +1026,7 @@ public class SlotMachine : MonoBehaviour
 		file.LoadGameData ();
 
 		if (file.TotalGameOpens < 5) {
-//			override because first 5 times the game is opened will have a static number, so SetThreshold
+//			override because first 5 times the game is opened will have a static number, so set the threshold
 			fSlotThreshold = (float)25 / (float)100;
 		} else {
 			if (System.DateTime.Now.DayOfWeek == System.DayOfWeek.Sunday) {

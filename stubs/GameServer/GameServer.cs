@@ -1,7 +1,7 @@
 // A stand-in for the game's web server. The scripts POST forms to game-server.example,
 // gameserver.example, timeserver.example, coupons.example, shop-server.example and
 // slots-api.example; the game reaches this one server as its HTTP proxy, and it answers by path
-// alone, as the table in DESIGN.md lists. It is a plain HTTP/1.1 server on a TcpListener, bound
+// alone, as Answer below lists. It is a plain HTTP/1.1 server on a TcpListener, bound
 // to 127.0.0.1, one request per connection.
 //
 // Its data is data.json beside it. What players send (tournament rows, coupon uses, spin
